@@ -1,0 +1,126 @@
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Quarevio.ContentShared.Definitions
+{
+	/// <summary>
+	/// Keeps pending cross-endpoint sx requests, mapping a file hash to the file path and back.
+	/// The mapping follows files and folders that are moved or deleted.
+	/// </summary>
+	public class CrossEndpointSxRequestCache
+	{
+		/// <summary>
+		/// Both maps are kept in step under the lock: each hash maps to one path and that path maps
+		/// back to it.
+		/// </summary>
+		private readonly Dictionary<string, string> _hashToFile = new Dictionary<string, string>();
+		private readonly Dictionary<string, string> _fileToHash = new Dictionary<string, string>();
+		private readonly object _lock = new object();
+
+		public void RegisterRequest(string filePath, string hash)
+		{
+			lock (_lock)
+			{
+				// Re-registering a hash or path overwrites its entry but leaves the old reverse
+				// entry behind.
+				_hashToFile[hash] = filePath;
+				_fileToHash[filePath] = hash;
+			}
+		}
+
+		public bool TryPopRequest(string fileHash, out string filePath)
+		{
+			lock (_lock)
+			{
+				if (!_hashToFile.TryGetValue(fileHash, out filePath))
+				{
+					return false;
+				}
+				// Both sides are removed so a popped request is never matched again.
+				_hashToFile.Remove(fileHash);
+				_fileToHash.Remove(filePath);
+				return true;
+			}
+		}
+
+		public void HandleMoved(string oldPath, string newPath, bool pathIsFolder)
+		{
+			lock (_lock)
+			{
+				if (pathIsFolder)
+				{
+					HandleMovedFolder(oldPath, newPath);
+				}
+				else
+				{
+					HandleMovedFile(oldPath, newPath);
+				}
+			}
+		}
+
+		public void HandleDeleted(string path, bool pathIsFolder)
+		{
+			lock (_lock)
+			{
+				if (pathIsFolder)
+				{
+					HandleDeletedFolder(path);
+				}
+				else
+				{
+					HandleDeletedFile(path);
+				}
+			}
+		}
+
+		private void HandleMovedFile(string oldPath, string newPath)
+		{
+			if (!_fileToHash.ContainsKey(oldPath))
+			{
+				return;
+			}
+
+			var hash = _fileToHash[oldPath];
+			_fileToHash.Remove(oldPath);
+			// Add throws if the new path is already registered, leaving the old path removed and
+			// the hash still pointing at it.
+			_fileToHash.Add(newPath, hash);
+			_hashToFile[hash] = newPath;
+		}
+
+		private void HandleMovedFolder(string oldPath, string newPath)
+		{
+			// Prefix match on raw strings, so moving "C:\a" also catches "C:\ab\x". ToList
+			// snapshots the matches so the loop can edit the dictionary.
+			foreach (var (key, hash) in _fileToHash.Where(kv => kv.Key.StartsWith(oldPath)).ToList())
+			{
+				// Replace changes every occurrence of the old path in the key, not only the
+				// leading one.
+				var updatedFileKey = key.Replace(oldPath, newPath);
+				_fileToHash.Remove(key);
+				_fileToHash.Add(updatedFileKey, hash);
+				_hashToFile[hash] = updatedFileKey;
+			}
+		}
+
+		private void HandleDeletedFile(string filePath)
+		{
+			if (!_fileToHash.ContainsKey(filePath))
+			{
+				return;
+			}
+			var hash = _fileToHash[filePath];
+			_fileToHash.Remove(filePath);
+			_hashToFile.Remove(hash);
+		}
+
+		private void HandleDeletedFolder(string folderPath)
+		{
+			foreach (var (key, hash) in _fileToHash.Where(kv => kv.Key.StartsWith(folderPath)).ToList())
+			{
+				_fileToHash.Remove(key);
+				_hashToFile.Remove(hash);
+			}
+		}
+	}
+}

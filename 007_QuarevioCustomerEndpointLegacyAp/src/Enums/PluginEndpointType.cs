@@ -1,0 +1,11 @@
+namespace Quarevio.Customer.Endpoint.LegacyApiAdapter.ContractV5.Enums
+{
+    /// <summary>
+    /// Numbering starts at 1, so the default value 0 is not a named member.
+    /// </summary>
+    public enum PluginEndpointType
+    {
+        Client = 1,
+        Agent = 2
+    }
+}

@@ -1,0 +1,11 @@
+namespace Quarevio.Customer.Endpoint.LegacyApiAdapter.ContractV5
+{
+    /// <summary>
+    /// Callback handed to the adapter through the factory for sending messages outward.
+    /// </summary>
+    public interface IDispatchSender
+    {
+        void Send(IMessage message);
+        void Reconnect();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Quarevio.Core.Cryptography
+{
+    public interface IHashData
+    {
+        string Hash { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Quarevio.Core;
+
+public enum DataCenterRegion
+{
+    EU,
+    US
+}

@@ -1,0 +1,19 @@
+namespace Quarevio.Customer.Endpoint.Connector.Core.Routing;
+
+using Microsoft.Net.Http.Headers;
+using System;
+
+/// <summary>
+/// Kinds of server services a route can be resolved for.
+/// </summary>
+public enum ApiType
+{
+	Authorization,
+	Environment,
+	Log,
+	Updater,
+	OnlineDetection,
+	Settings,
+	Bootstrap,
+	Categorization,
+}

@@ -1,0 +1,7 @@
+namespace Quarevio.Customer.Endpoint.Core.Models.Log
+{
+    public class RemoteClientModel
+    {
+        public string Name { get; set; } = null!;
+    }
+}

@@ -1,0 +1,61 @@
+using Microsoft.Graph;
+using Microsoft.Identity.Client;
+using Quarevio.Office365.Authentication.Azure;
+using Quarevio.Office365.Authentication.Exceptions;
+using Quarevio.Office365.Authentication.Permissions;
+using Quarevio.Office365.Authentication.Utility;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Threading.Tasks;
+
+namespace Quarevio.Office365.Authentication.Graph
+{
+    /// <summary>
+    /// Builds Graph clients that request a token for every HTTP request and record the tenant and
+    /// domain from that token.
+    /// </summary>
+    public class GraphClientProvider : IGraphClientProvider
+    {
+        private IAzureTokenProvider TokenProvider { get; }
+
+        public string AutenticatedTenantId { get; private set; }
+        public string AutenticatedDomain { get; private set; }
+
+        public GraphClientProvider(IAzureTokenProvider tokenProvider)
+        {
+            TokenProvider = tokenProvider;
+        }
+
+        public GraphServiceClient GetClient(string tenantId, IEnumerable<Permission> permissions)
+        {
+            // An empty permission list is rejected before any token request is made.
+            if (!permissions.Any())
+            {
+                throw new AuthenticationException("No permission has been provided");
+            }
+            // Graph accepts only tokens for its own resource, so a mixed list is rejected up
+            // front.
+            if (permissions.Any(x => x.ResourceURI != "https://graph.microsoft.com"))
+            {
+                throw new DifferentResourcesAuthenticationException(string.Join("," + Environment.NewLine, permissions));
+            }
+            async Task getTokenTask(HttpRequestMessage requestMessage)
+            {
+                var authResult = await TokenProvider.GetTokenAsync(tenantId, permissions);
+                // These properties change on every request, so they reflect the most recent token
+                // and stay null until the first request.
+                AutenticatedTenantId = authResult.ParseTenantId();
+                AutenticatedDomain = authResult.ParseDomainfromUPN();
+                requestMessage.Headers.Authorization = new AuthenticationHeaderValue("bearer", authResult.AccessToken);
+                requestMessage.Headers.Add("X-STRequest", "ST-graph-connect");
+            }
+            var token = new DelegateAuthenticationProvider(getTokenTask);
+            var graphClient = new GraphServiceClient("https://graph.microsoft.com/v1.0", token);
+
+            return graphClient;
+        }
+    }
+}

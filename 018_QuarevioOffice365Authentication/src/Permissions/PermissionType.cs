@@ -1,0 +1,15 @@
+using Quarevio.Office365.Authentication.Exceptions;
+using Enum = System.Enum;
+using Guid = System.Guid;
+
+namespace Quarevio.Office365.Authentication.Permissions
+{
+    /// <summary>
+    /// Scope is a delegated user permission; Role is an application permission.
+    /// </summary>
+    public enum PermissionType
+    {
+        Scope,
+        Role
+    }
+}

@@ -1,0 +1,10 @@
+namespace Quarevio.Server.Definitions;
+
+public enum BusinessApplicationFamily
+{
+    /// <summary>
+    /// Families of business applications.
+    /// </summary>
+    Ai,
+    Im
+}

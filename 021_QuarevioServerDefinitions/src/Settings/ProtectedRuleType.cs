@@ -1,0 +1,9 @@
+namespace Quarevio.Server.Definitions.Settings
+{
+	public enum ProtectedRuleType
+	{
+		Web,
+		Device,
+		Application
+	}
+}
