@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Extensions.Logging;
-using EventId = Microsoft.Extensions.Logging.EventId;
-using ILogger = Microsoft.Extensions.Logging.ILogger;
-using LogLevel = Microsoft.Extensions.Logging.LogLevel;
-using DefinitionsLogLevel = Quarevio.Definitions.Logging.LogLevel;
 
 namespace Quarevio.Logging.MicrosoftLogging
 {
+    using EventId = Microsoft.Extensions.Logging.EventId;
+    using ILogger = Microsoft.Extensions.Logging.ILogger;
+    using LogLevel = Microsoft.Extensions.Logging.LogLevel;
+    using DefinitionsLogLevel = Quarevio.Definitions.Logging.LogLevel;
     /// <summary>
     /// Adapts Microsoft.Extensions.Logging calls to Logger.Instance; every instance shares that one
     /// logger and differs only by category name.

@@ -52,5 +52,7 @@ namespace Quarevio.Definitions.Logging
         TEL,
         O365,
         MOBILE,
+        EndpointConnector,
+        CConsole = CONS,
     }
 }

@@ -30,6 +30,16 @@ namespace Quarevio.Definitions.Logging
         /// Set to 10000, above every other level, so a Disabled threshold lets nothing through.
         /// </summary>
         [CppEnumValueExport(CustomValueName = "LVL_DISABLED")]
-        Disabled = 10000
+        Disabled = 10000,
+
+        // The names Microsoft.Extensions.Logging bridges and the connector use, as aliases.
+        SysTrace = Verbose,
+        TRACE = Verbose,
+        DEBUG = Debug,
+        INFORMATION = Info,
+        WARNING = Warning,
+        ERROR = Error,
+        CRITICAL = Critical,
+        NONE = Disabled
     }
 }
