@@ -50,6 +50,32 @@ namespace Quarevio.Definitions
         /// <summary>
         /// Marks the end of the macOS range, with value 1601.
         /// </summary>
-        osMacDelimiter
+        osMacDelimiter,
+
+        // The names OsHelper reports, as aliases of the members above.
+        OsWindowsUnknown = osUnknown,
+        OsWindowsUnknownServer = osUnknown,
+        OsWindowsVista = osVista,
+        OsWindowsServer2008 = osWindowsServer2008,
+        OsWindows7 = osWindows7,
+        OsWindowsServer2008R2 = osWindowsServer2008R2,
+        OsWindows8 = osWindows8,
+        OsWindowsServer2012 = osWindowsServer2012,
+        OsWindows81 = osWindows81,
+        OsWindowsServer2012R2 = osWindowsServer2012R2,
+        OsWindows10 = osWindows10,
+        OsWindowsServer2016 = osWindowsServer2016,
+        OsWindowsServer2019 = osWindowsServer2019,
+        OsWindows11 = osWindows11,
+        OsWindowsServer2022 = osWindowsServer2022,
+        OsMacUnknown = osMacOS10Unsupported,
+        OsMacCatalina1015 = osMacOS1015,
+        OsMacBigSur1016 = osMacOS1016,
+        OsMacBigSur1100 = osMacOS1100,
+        OsMacMonterey1200 = osMacOS1200,
+        OsMacVentura1300 = osMacOS1300,
+        OsMacSonoma1400 = osMacOS1400,
+        OsMacSequoia1500 = osMacOS1500,
+        OsMacTahoe1600 = osMacOS1600
     }
 }

@@ -7,6 +7,10 @@ namespace Quarevio.Server.Definitions
     {
         Activate = 0,
         Deactivate = 1,
-        HardDeactivate = 2
+        HardDeactivate = 2,
+
+        // The names the endpoint settings models use.
+        Continue = Activate,
+        Stop = Deactivate
     }
 }

@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 using Quarevio.Definitions;
 using Quarevio.Utility.Definitions;
 using Quarevio.Utility.Interop;
+using OsVersion = Quarevio.Definitions.OsVersion;
 
 namespace Quarevio.Utility.Helpers
 {

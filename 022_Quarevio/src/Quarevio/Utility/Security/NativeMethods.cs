@@ -100,3 +100,26 @@ namespace Quarevio.Utility.Security
         UntrustedRoot = 0x800B0109
     }
 }
+
+namespace Quarevio.Utility.Security
+{
+    /// <summary>
+    /// The WINTRUST_DATA structure WinVerifyTrust reads.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    internal class WinTrustData
+    {
+        public uint StructSize = (uint)Marshal.SizeOf(typeof(WinTrustData));
+        public IntPtr PolicyCallbackData = IntPtr.Zero;
+        public IntPtr SIPClientData = IntPtr.Zero;
+        public WinTrustDataUIChoice UIChoice = WinTrustDataUIChoice.None;
+        public WinTrustDataRevocationChecks RevocationChecks = WinTrustDataRevocationChecks.None;
+        public WinTrustDataChoice UnionChoice = WinTrustDataChoice.File;
+        public IntPtr FileInfoPtr;
+        public WinTrustDataStateAction StateAction = WinTrustDataStateAction.Ignore;
+        public IntPtr StateData = IntPtr.Zero;
+        public string URLReference;
+        public WinTrustDataProvFlags ProvFlags = WinTrustDataProvFlags.RevocationCheckChainExcludeRoot;
+        public WinTrustDataUIContext UIContext = WinTrustDataUIContext.Execute;
+    }
+}
