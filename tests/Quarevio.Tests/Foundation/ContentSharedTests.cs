@@ -1,0 +1,125 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Quarevio.ContentShared.Definitions;
+using Quarevio.ContentShared.JsonSchemas;
+using Quarevio.Definitions;
+using Quarevio.Definitions.Content;
+
+namespace Quarevio.Tests.Foundation;
+
+public class ContentSharedTests
+{
+    [Fact]
+    public void RequestCache_FollowsMovedFileAndPopsOnce()
+    {
+        var cache = new CrossEndpointSxRequestCache();
+        cache.RegisterRequest(@"C:\docs\a.txt", "h1");
+
+        cache.HandleMoved(@"C:\docs\a.txt", @"C:\docs\b.txt", false);
+
+        Assert.True(cache.TryPopRequest("h1", out var path));
+        Assert.Equal(@"C:\docs\b.txt", path);
+        Assert.False(cache.TryPopRequest("h1", out _));
+    }
+
+    [Fact]
+    public void RequestCache_MovedFolderRewritesContainedFiles()
+    {
+        var cache = new CrossEndpointSxRequestCache();
+        cache.RegisterRequest(@"C:\docs\a.txt", "h1");
+        cache.RegisterRequest(@"C:\docs\sub\b.txt", "h2");
+        cache.RegisterRequest(@"C:\other\c.txt", "h3");
+
+        cache.HandleMoved(@"C:\docs", @"D:\moved", true);
+
+        Assert.True(cache.TryPopRequest("h1", out var a));
+        Assert.True(cache.TryPopRequest("h2", out var b));
+        Assert.True(cache.TryPopRequest("h3", out var c));
+        Assert.Equal((@"D:\moved\a.txt", @"D:\moved\sub\b.txt", @"C:\other\c.txt"), (a, b, c));
+    }
+
+    [Theory]
+    [InlineData(@"C:\docs\a.txt", false, false, true)]
+    [InlineData(@"C:\docs", true, false, false)]
+    [InlineData(@"C:\docs\zzz.txt", false, true, true)]
+    [InlineData(@"C:\other", true, true, true)]
+    public void RequestCache_DeletedPathDropsItsRequests(string deleted, bool isFolder, bool aKept, bool bKept)
+    {
+        var cache = new CrossEndpointSxRequestCache();
+        cache.RegisterRequest(@"C:\docs\a.txt", "h1");
+        cache.RegisterRequest(@"C:\docs\sub\b.txt", "h2");
+
+        cache.HandleDeleted(deleted, isFolder);
+
+        Assert.Equal(aKept, cache.TryPopRequest("h1", out _));
+        Assert.Equal(bKept, cache.TryPopRequest("h2", out _));
+    }
+
+    [Fact]
+    public void RequestCache_MovingUnknownFileChangesNothing()
+    {
+        var cache = new CrossEndpointSxRequestCache();
+        cache.RegisterRequest(@"C:\a.txt", "h1");
+
+        cache.HandleMoved(@"C:\x.txt", @"C:\y.txt", false);
+
+        Assert.True(cache.TryPopRequest("h1", out var path));
+        Assert.Equal(@"C:\a.txt", path);
+    }
+
+    [Fact]
+    public void ClusterClassifier_ReadsAndWritesSnakeCaseModel()
+    {
+        const string json = """
+            {"version":2,"architecture":{"output_function":"argmax",
+             "layers":[{"neuron_count":2,"activation_function":"relu","weights":[[0.5,1.0],[2.0,3.0]],"biases":[0.1,0.2]}],
+             "model_info":{"input_dim":2,"num_classes":3}}}
+            """;
+
+        var model = JsonConvert.DeserializeObject<ClusterClassifierForSerialization>(json);
+
+        Assert.Equal(2, model.Version);
+        Assert.Equal(NNOutputFunction.Argmax, model.ModelArchitecture.OutputFunction);
+        var layer = Assert.Single(model.ModelArchitecture.Layers);
+        Assert.Equal(NNActivationFunction.Relu, layer.ActivationFunction);
+        Assert.Equal(3f, layer.Weights[1][1]);
+        Assert.Equal(3, model.ModelArchitecture.ModelInfo.NumClasses);
+        Assert.True(JToken.DeepEquals(JObject.Parse(json), JObject.Parse(JsonConvert.SerializeObject(model))));
+    }
+
+    [Fact]
+    public void SmartClassification_ReadsIdAliasAndDecodesModel()
+    {
+        var id = Guid.NewGuid();
+        var model = Convert.ToBase64String("{\"k\":1}"u8.ToArray());
+        var json = $$$"""
+            {"smartTags":[{"id":"{{{id}}}","name":"n"}],
+             "model":{"serializedModel":"{{{model}}}","clusterMapping":[{"clusterIndex":4,"smartTagId":"{{{id}}}","detectionThreshold":0.5}]}}
+            """;
+
+        var settings = JsonConvert.DeserializeObject<SmartClassificationSettings>(json);
+
+        Assert.Equal(id, Assert.Single(settings.Tags).Id);
+        Assert.Equal("{\"k\":1}", settings.Model.GetDecodedModel());
+        Assert.Equal(4, Assert.Single(settings.Model.ClusterMapping).ClusterId);
+        var written = JObject.Parse(JsonConvert.SerializeObject(settings.Tags[0]));
+        Assert.Null(written["id"]);
+        Assert.Equal(id, written["smartTagId"].ToObject<Guid>());
+        Assert.Equal("{}", new NlpClassificationModelSettings().GetDecodedModel());
+        Assert.Throws<FormatException>(() => new NlpClassificationModelSettings { Base64EncodedModel = "not base64!" }.GetDecodedModel());
+    }
+
+    [Fact]
+    public void CasbAndSecurityContext_UseWireNames()
+    {
+        var casb = JObject.Parse(JsonConvert.SerializeObject(new CasbSendParameters { DestinationType = DestinationCasbType.All, ChannelType = ChannelType.Mail }));
+        var request = new SecurityContextRequest { Files = { new SecurityContextFileId { Filepath = "C:\\a", Hash = "h" } } };
+
+        Assert.Equal("all", (string)casb["DestinationType"]);
+        Assert.Equal("mail", (string)casb["ChannelType"]);
+        Assert.Equal("h", (string)JObject.Parse(JsonConvert.SerializeObject(request))["files"][0]["hash"]);
+        Assert.Equal("C:\\a (h)", request.Files[0].ToString());
+        var response = JsonConvert.DeserializeObject<SecurityContextResponse>("""{"updatedContexts":[{"hasChanged":true,"affectedPaths":["p"]}]}""");
+        Assert.Equal(("{}", "p"), (response.UpdatedContexts[0].ReadContextJson, response.UpdatedContexts[0].AffectedPaths[0]));
+    }
+}
