@@ -208,7 +208,13 @@ namespace Quarevio.Definitions
         SharePointFolder,
 
         [EnumMember(Value = "oneDriveBusinessTenant")]
-        OneDriveBusinessTenant
+        OneDriveBusinessTenant,
+
+        // Names CloudDriveTypeExtensions (021) uses for the same drives.
+        Sharepoint = SharePointTenant,
+        SharepointCom = SharePointSiteTeam,
+        SharepointOther = SharePointFolder,
+        OneDriveBusiness = OneDriveBusinessTenant
     }
 
     public enum DestinationCasbType

@@ -18,4 +18,7 @@ public enum AgentTaskStatus
 	FailedUnknown,
 	FailedTooLarge,
 	FailedShadowCopyNotFound,
+	PartiallyFailedSomeFoldersProcessed,
+	Retry,
+	RetryLimitReached,
 }

@@ -19,4 +19,12 @@ public enum AlertManagementType
     /// Incident-based alert for low severity or higher (e.g. for the remediation queue).
     /// </summary>
     LowOrHigherSeverityIncident = 8,
+
+    // Policy-mode and risk-event alerts hold the IDs below 6 (see PolicyModeExtensions, ThreatLevelExtensions).
+    Block = 0,
+    Notify = 1,
+    Override = 2,
+    LowRiskEvent = 3,
+    MediumRiskEvent = 4,
+    HighRiskEvent = 5,
 }

@@ -8,5 +8,6 @@ public enum ArchivationPeriod
 	Monthly,
 	Quarterly,
 	SemiAnnually,
-	Yearly
+	Yearly,
+	Annually = Yearly
 }

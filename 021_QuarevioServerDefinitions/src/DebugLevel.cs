@@ -279,5 +279,8 @@ namespace Quarevio.Server.Definitions
         /// a device.
         /// </summary>
         Max = 35, // D_EB_TYPE_MAX
+
+        // Apple devices found by collection ID (PathParser.ParseDevicePath).
+        COLLECTIONID = IOSDevice,
     }
 }

@@ -15,6 +15,10 @@ namespace Quarevio.Server.Definitions
         ExternalDevicePolicyViolation = 5,
         DynamicDlpThreshold = 6,
         PrivilegedAccess = 7,
-        UnusualSensitiveDataActivity = 8
+        UnusualSensitiveDataActivity = 8,
+
+        // data incidents (IncidentReasonExtensions.IsDataIncident)
+        FileAction = 9,
+        NetworkAction = 10
     }
 }

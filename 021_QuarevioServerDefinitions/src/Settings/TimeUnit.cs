@@ -12,6 +12,8 @@ namespace Quarevio.Server.Definitions.Settings
 		[EnumMember(Value = "manDaysHoursMinutes")]
 		ManDaysHoursMinutes = 1,
 		[EnumMember(Value = "weeksManDaysHoursMinutes")]
-		WeeksManDaysHoursMinutes = 2
+		WeeksManDaysHoursMinutes = 2,
+		ManDays = ManDaysHoursMinutes,
+		ManDaysAndWeeks = WeeksManDaysHoursMinutes
 	}
 }

@@ -1,4 +1,4 @@
-namespace Quarevio.Customer.Database.Core.Enums
+namespace Quarevio.Server.Definitions
 {
     public enum PolicyMode
     {

@@ -1,4 +1,4 @@
-namespace Quarevio.Customer.Database.Core.Enums
+namespace Quarevio.Server.Definitions
 {
     /// <summary>
     /// Contains web category types.
@@ -39,6 +39,7 @@ namespace Quarevio.Customer.Database.Core.Enums
         /// Custom sits between standard categories, so a value above it is not necessarily custom.
         /// </summary>
         Custom = 360,
-        InstantMessagingWebApplications = 370
+        InstantMessagingWebApplications = 370,
+        Malicious = Malware
     }
 }
