@@ -1,3 +1,5 @@
+using Quarevio.Server.Definitions;
+
 namespace Quarevio.Customer.Database.Core.Enums
 {
     /// <summary>

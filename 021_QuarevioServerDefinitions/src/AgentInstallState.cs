@@ -15,6 +15,7 @@ public enum AgentInstallState
 	Reboot,
 	PartialFinished,
 	WaitOther,
+	Enrolled,
 
 	/// <summary>
 	/// The numeric gaps separate the states. Values from 1000 up are final, and from 1001 up they
