@@ -7,6 +7,8 @@ namespace Quarevio.Server.Definitions
     {
         Activate = 0,
         Deactivate = 1,
-        HardDeactivate = 2
+        HardDeactivate = 2,
+        Continue = Activate,
+        Stop = Deactivate
     }
 }
