@@ -5,6 +5,9 @@ using Quarevio.Logging;
 using Quarevio.Utility;
 using Quarevio.Utility.Extensions;
 using Quarevio.Utility.Interop;
+using AutomationEvent = Quarevio.Definitions.Logging.AutomationEvent;
+using DebugModule = Quarevio.Definitions.Logging.DebugModule;
+using LogLevel = Quarevio.Definitions.Logging.LogLevel;
 
 namespace Quarevio.STEventConnectorManaged
 {
