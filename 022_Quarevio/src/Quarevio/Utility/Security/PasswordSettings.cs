@@ -16,6 +16,11 @@ namespace Quarevio.Utility.Security
         /// <summary>
         /// Combines all four requirement flags into one value.
         /// </summary>
-        UseAllCharacters = UseAtLeastOneUpperCase | UseAtLeastOneLowerCase | UseAtLeastOneNumberCase | UseAtLeastOneSpecialChar
+        UseAllCharacters = UseAtLeastOneUpperCase | UseAtLeastOneLowerCase | UseAtLeastOneNumberCase | UseAtLeastOneSpecialChar,
+        // Names PasswordGenerator's callers use for the same character classes.
+        Uppercase = UseAtLeastOneUpperCase,
+        Lowercase = UseAtLeastOneLowerCase,
+        NumberChars = UseAtLeastOneNumberCase,
+        SpecialSafeChars = UseAtLeastOneSpecialChar
     }
 }

@@ -1,0 +1,215 @@
+// Stand-in for Microsoft Graph v1.0 (graph.microsoft.com) over the in-memory tenant: organization, domains, users,
+// applications (addPassword/removePassword), service principals and their app role assignments, delegated permission
+// grants, directory role templates, directory roles and their members. Bearer tokens are checked (signature, expiry,
+// audience, tenant) and each call needs the application role or delegated scope Graph asks for it; a delegated write
+// also needs the signed-in user to be an administrator.
+using System.Text.Json.Nodes;
+using System.Text.RegularExpressions;
+using Microsoft.AspNetCore.Http;
+
+namespace Quarevio.Stubs.MicrosoftOnline;
+
+public sealed class GraphApi(Tenant tenant, IdentityPlatform identity)
+{
+    private const string UserAdministratorTemplateId = "fe930be7-5e62-47db-91af-98c3a49a38b1";
+
+    private static readonly Dictionary<string, (string[] Read, string[] Write)> Areas = new(StringComparer.OrdinalIgnoreCase)
+    {
+        ["users"] = (new[] { "User.Read.All", "User.ReadWrite.All" }, new[] { "User.ReadWrite.All" }),
+        ["applications"] = (new[] { "Application.Read.All", "Application.ReadWrite.All" }, new[] { "Application.ReadWrite.All" }),
+        ["servicePrincipals"] = (new[] { "Application.Read.All", "Application.ReadWrite.All" }, new[] { "Application.ReadWrite.All" }),
+        ["appRoleAssignments"] = (new[] { "Application.Read.All", "AppRoleAssignment.ReadWrite.All" }, new[] { "AppRoleAssignment.ReadWrite.All" }),
+        ["oauth2PermissionGrants"] = (new[] { "DelegatedPermissionGrant.ReadWrite.All" }, new[] { "DelegatedPermissionGrant.ReadWrite.All" }),
+        ["directoryRoles"] = (new[] { "RoleManagement.Read.Directory", "RoleManagement.ReadWrite.Directory" }, new[] { "RoleManagement.ReadWrite.Directory" }),
+        ["directoryRoleTemplates"] = (new[] { "RoleManagement.Read.Directory", "RoleManagement.ReadWrite.Directory" }, Array.Empty<string>()),
+        ["organization"] = (new[] { "Organization.Read.All" }, Array.Empty<string>()),
+        ["domains"] = (new[] { "Organization.Read.All" }, Array.Empty<string>()),
+    };
+
+    public async Task HandleAsync(HttpContext ctx, string[] s)
+    {
+        try
+        {
+            var method = ctx.Request.Method;
+            var write = !HttpMethods.IsGet(method);
+            var body = write && ctx.Request.ContentLength != 0 ? await JsonNode.ParseAsync(ctx.Request.Body) as JsonObject : null;
+            var key = Regex.Match(s.ElementAtOrDefault(0) ?? "", @"^(\w+)\((\w+)='((?:[^']|'')*)'\)$");
+            var collection = key.Success ? key.Groups[1].Value : s.ElementAtOrDefault(0) ?? "";
+            if (!Areas.ContainsKey(collection)) throw new GraphError(400, "BadRequest", $"Resource not found for the segment '{collection}'.");
+            var sub = s.ElementAtOrDefault(key.Success ? 1 : 2);
+            Authorize(ctx, sub is "appRoleAssignments" or "appRoleAssignedTo" ? sub.Replace("AssignedTo", "Assignments") : collection, write);
+
+            string id = key.Success
+                ? (string)(tenant.Find(collection, key.Groups[2].Value, key.Groups[3].Value.Replace("''", "'"))
+                           ?? throw new GraphError(404, "Request_ResourceNotFound", $"Resource with {key.Groups[2].Value} '{key.Groups[3].Value}' does not exist."))["id"]
+                : s.ElementAtOrDefault(1);
+            var rest = s.Skip(key.Success ? 1 : 2).ToArray();
+
+            if (collection.Equals("organization", StringComparison.OrdinalIgnoreCase) && !write)
+            {
+                var org = Organization();
+                await IdentityPlatform.Json(ctx, 200, id is null ? Page(new[] { org }) : id == tenant.Id ? org : throw new GraphError(404, "Request_ResourceNotFound", $"Resource '{id}' does not exist."));
+                return;
+            }
+            switch (id, rest.Length, method)
+            {
+                case (null, 0, "GET"):
+                    await IdentityPlatform.Json(ctx, 200, Page(Filter(tenant.List(collection), ctx.Request.Query["$filter"])));
+                    break;
+                case (null, 0, "POST"):
+                    await IdentityPlatform.Json(ctx, 201, Tenant.Public(tenant.Create(collection, body ?? new JsonObject())));
+                    break;
+                case (_, 0, "GET"):
+                    await IdentityPlatform.Json(ctx, 200, Tenant.Public(tenant.Get(collection, id)));
+                    break;
+                case (_, 0, "PATCH"):
+                    tenant.Update(collection, id, body ?? new JsonObject());
+                    ctx.Response.StatusCode = 204;
+                    break;
+                case (_, 0, "DELETE"):
+                    tenant.Delete(collection, id);
+                    ctx.Response.StatusCode = 204;
+                    break;
+                default:
+                    await SubResourceAsync(ctx, collection, id, rest, method, body);
+                    break;
+            }
+        }
+        catch (GraphError e)
+        {
+            await Error(ctx, e.Status, e.Code, e.Message);
+        }
+    }
+
+    private async Task SubResourceAsync(HttpContext ctx, string collection, string id, string[] rest, string method, JsonObject body)
+    {
+        var c = collection.ToLowerInvariant();
+        var path = string.Join('/', rest);
+        if (c == "applications" && path == "addPassword" && method == "POST")
+        {
+            await IdentityPlatform.Json(ctx, 200, tenant.AddPassword(id, body?["passwordCredential"] as JsonObject));
+        }
+        else if (c == "applications" && path == "removePassword" && method == "POST")
+        {
+            tenant.RemovePassword(id, (string)body?["keyId"]);
+            ctx.Response.StatusCode = 204;
+        }
+        else if (c == "directoryroles" && path == "members" && method == "GET")
+        {
+            await IdentityPlatform.Json(ctx, 200, Page(tenant.Members(id)));
+        }
+        else if (c == "directoryroles" && path == "members/$ref" && method == "POST")
+        {
+            tenant.AddMember(id, ((string)body?["@odata.id"] ?? "").Split('/').Last());
+            ctx.Response.StatusCode = 204;
+        }
+        else if (c == "directoryroles" && rest.Length == 3 && rest[0] == "members" && rest[2] == "$ref" && method == "DELETE")
+        {
+            tenant.RemoveMember(id, rest[1]);
+            ctx.Response.StatusCode = 204;
+        }
+        else if (c == "serviceprincipals" && rest[0] is "appRoleAssignments" or "appRoleAssignedTo")
+        {
+            var side = rest[0] == "appRoleAssignments" ? "principalId" : "resourceId";
+            tenant.Get("servicePrincipals", id);
+            switch (rest.Length, method)
+            {
+                case (1, "GET"):
+                    await IdentityPlatform.Json(ctx, 200, Page(tenant.List("appRoleAssignments").Where(a => (string)a[side] == id)));
+                    break;
+                case (1, "POST"):
+                    if (!string.Equals((string)body?[side], id, StringComparison.OrdinalIgnoreCase))
+                        throw new GraphError(400, "Request_BadRequest", $"The {side} of the assignment must be '{id}'.");
+                    await IdentityPlatform.Json(ctx, 201, tenant.Create("appRoleAssignments", body));
+                    break;
+                case (2, "DELETE"):
+                    if ((string)tenant.Get("appRoleAssignments", rest[1])[side] != id) throw new GraphError(404, "Request_ResourceNotFound", $"Resource '{rest[1]}' does not exist.");
+                    tenant.Delete("appRoleAssignments", rest[1]);
+                    ctx.Response.StatusCode = 204;
+                    break;
+                default:
+                    throw new GraphError(405, "Request_BadRequest", $"{method} is not supported on '{path}'.");
+            }
+        }
+        else
+        {
+            throw new GraphError(400, "BadRequest", $"Resource not found for the segment '{path}'.");
+        }
+    }
+
+    /// <summary>Checks the bearer token and that it opens this part of the directory for reading or writing.</summary>
+    private void Authorize(HttpContext ctx, string area, bool write)
+    {
+        var header = ctx.Request.Headers.Authorization.ToString();
+        var claims = header.StartsWith("Bearer ", StringComparison.OrdinalIgnoreCase) ? identity.Validate(header[7..]) : null;
+        if (claims is null) throw new GraphError(401, "InvalidAuthenticationToken", "Access token is empty, expired or its signature is invalid.");
+        if ((string)claims["aud"] is not (Tenant.GraphAppId or Tenant.GraphUri)) throw new GraphError(401, "InvalidAuthenticationToken", "Access token validation failure. Invalid audience.");
+        if ((string)claims["tid"] != tenant.Id) throw new GraphError(401, "InvalidAuthenticationToken", "Access token validation failure. Invalid tenant.");
+
+        var (read, writeRoles) = Areas[area];
+        var allowed = (write ? writeRoles : read.Concat(writeRoles).Append("Directory.Read.All")).Append("Directory.ReadWrite.All");
+        var denied = new GraphError(403, "Authorization_RequestDenied", "Insufficient privileges to complete the operation.");
+        if ((string)claims["idtyp"] == "app")
+        {
+            if (!((JsonArray)claims["roles"] ?? new JsonArray()).Any(r => allowed.Contains((string)r))) throw denied;
+            return;
+        }
+        var scopes = Tenant.Split((string)claims["scp"]).ToList();
+        if (!scopes.Contains("Directory.AccessAsUser.All") && !scopes.Intersect(allowed).Any()) throw denied;
+        var user = tenant.Find("users", "id", (string)claims["oid"]);
+        if (user is null || (bool?)user["accountEnabled"] != true) throw new GraphError(401, "InvalidAuthenticationToken", "The user of the token is disabled or deleted.");
+        if (write && !tenant.HasRole((string)user["id"], Tenant.GlobalAdministratorTemplateId)
+                  && !(area == "users" && tenant.HasRole((string)user["id"], UserAdministratorTemplateId)))
+            throw denied;
+    }
+
+    private JsonObject Organization() => new()
+    {
+        ["id"] = tenant.Id,
+        ["displayName"] = tenant.DisplayName,
+        ["tenantType"] = "AAD",
+        ["verifiedDomains"] = new JsonArray(tenant.List("domains").Where(d => (bool)d["isVerified"]).Select(d => (JsonNode)new JsonObject
+        {
+            ["capabilities"] = "Email, OfficeCommunicationsOnline", ["isDefault"] = (bool)d["isDefault"], ["isInitial"] = (bool)d["isInitial"],
+            ["name"] = (string)d["id"], ["type"] = (string)d["authenticationType"]
+        }).ToArray())
+    };
+
+    /// <summary>Applies a $filter made of "prop eq 'value'" and "startswith(prop,'value')" clauses joined by "and".</summary>
+    private static IEnumerable<JsonObject> Filter(IEnumerable<JsonObject> items, string filter)
+    {
+        if (string.IsNullOrWhiteSpace(filter)) return items;
+        foreach (var clause in Regex.Split(filter, @"\s+and\s+", RegexOptions.IgnoreCase))
+        {
+            var eq = Regex.Match(clause, @"^\s*(\w+)\s+eq\s+(?:'((?:[^']|'')*)'|([\w.-]+))\s*$", RegexOptions.IgnoreCase);
+            var sw = Regex.Match(clause, @"^\s*startswith\(\s*(\w+)\s*,\s*'((?:[^']|'')*)'\s*\)\s*$", RegexOptions.IgnoreCase);
+            if (!eq.Success && !sw.Success) throw new GraphError(400, "Request_UnsupportedQuery", $"Unsupported or invalid query filter clause specified: '{clause}'.");
+            var m = eq.Success ? eq : sw;
+            var property = m.Groups[1].Value;
+            var value = (m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value).Replace("''", "'");
+            items = items.Where(o => o.FirstOrDefault(p => p.Key.Equals(property, StringComparison.OrdinalIgnoreCase)).Value?.ToString() is { } v
+                                     && (eq.Success ? v.Equals(value, StringComparison.OrdinalIgnoreCase) : v.StartsWith(value, StringComparison.OrdinalIgnoreCase))).ToList();
+        }
+        return items;
+    }
+
+    private JsonObject Page(IEnumerable<JsonObject> items) => new()
+    {
+        ["value"] = new JsonArray(items.Select(o =>
+        {
+            var p = Tenant.Public(o);
+            if (tenant.Find("users", "id", (string)o["id"]) == o) p["@odata.type"] = "#microsoft.graph.user";
+            else if (tenant.Find("servicePrincipals", "id", (string)o["id"]) == o) p["@odata.type"] = "#microsoft.graph.servicePrincipal";
+            return (JsonNode)p;
+        }).ToArray())
+    };
+
+    private static Task Error(HttpContext ctx, int status, string code, string message) => IdentityPlatform.Json(ctx, status, new JsonObject
+    {
+        ["error"] = new JsonObject
+        {
+            ["code"] = code, ["message"] = message,
+            ["innerError"] = new JsonObject { ["date"] = DateTimeOffset.UtcNow.ToString("s"), ["request-id"] = Guid.NewGuid().ToString() }
+        }
+    });
+}
