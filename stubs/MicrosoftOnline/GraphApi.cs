@@ -32,7 +32,8 @@ public sealed class GraphApi(Tenant tenant, IdentityPlatform identity)
         {
             var method = ctx.Request.Method;
             var write = !HttpMethods.IsGet(method);
-            var body = write && ctx.Request.ContentLength != 0 ? await JsonNode.ParseAsync(ctx.Request.Body) as JsonObject : null;
+            var text = await new StreamReader(ctx.Request.Body).ReadToEndAsync();
+            var body = text.Length > 0 ? JsonNode.Parse(text) as JsonObject : null;
             var key = Regex.Match(s.ElementAtOrDefault(0) ?? "", @"^(\w+)\((\w+)='((?:[^']|'')*)'\)$");
             var collection = key.Success ? key.Groups[1].Value : s.ElementAtOrDefault(0) ?? "";
             if (!Areas.ContainsKey(collection)) throw new GraphError(400, "BadRequest", $"Resource not found for the segment '{collection}'.");
@@ -78,6 +79,10 @@ public sealed class GraphApi(Tenant tenant, IdentityPlatform identity)
         catch (GraphError e)
         {
             await Error(ctx, e.Status, e.Code, e.Message);
+        }
+        catch (Exception e) when (e is InvalidCastException or NullReferenceException or InvalidOperationException or System.Text.Json.JsonException)
+        {
+            await Error(ctx, 500, "generalException", e.Message);
         }
     }
 

@@ -17,6 +17,7 @@ namespace Quarevio.Office365.Authentication.Azure
                 var confidentialClientApp = ConfidentialClientApplicationBuilder.Create(credentials.ClientId)
                     .WithAuthority(uri, true)
                     .WithClientSecret(credentials.ClientSecret)
+                    .WithMicrosoftOnlineRoute()
                     .Build();
 
                 // The ".default" suffix asks for every application permission already granted to

@@ -1,5 +1,6 @@
 using Microsoft.Identity.Client;
 using Quarevio.Logging;
+using Logger = Quarevio.Logging.Logger;
 using Quarevio.Office365.Authentication.Credentials;
 using Quarevio.Office365.Authentication.Exceptions;
 using Quarevio.Office365.Authentication.Permissions;

@@ -52,6 +52,7 @@ namespace Quarevio.Office365.Authentication.Azure
             var application = PublicClientApplicationBuilder.Create(AuthenticationAppId)
                 .WithAuthority(authority)
                 .WithDefaultRedirectUri()
+                .WithMicrosoftOnlineRoute()
                 .Build();
 
             // Only the Graph user scope is requested, whatever permissions were passed in; the
@@ -67,7 +68,7 @@ namespace Quarevio.Office365.Authentication.Azure
             {
                 // Claims from the silent failure are passed on so that the interactive prompt can
                 // satisfy the challenge that caused it.
-                Token = await application.AcquireTokenInteractive(scopes).WithClaims(ex.Claims).ExecuteAsync(CancelToken);
+                Token = await application.AcquireTokenInteractive(scopes).WithClaims(ex.Claims).WithMicrosoftOnlineRoute().ExecuteAsync(CancelToken);
             }
 
             if (Token.GetResource() != resource.ToString())

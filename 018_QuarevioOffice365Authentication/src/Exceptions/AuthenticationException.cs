@@ -1,4 +1,5 @@
 using Microsoft.Graph;
+using Microsoft.Graph.Models.ODataErrors;
 using Microsoft.Identity.Client;
 using Newtonsoft.Json.Linq;
 using System;
@@ -50,6 +51,11 @@ namespace Quarevio.Office365.Authentication.Exceptions
                 if (ex.InnerException is MsalException msal)
                 {
                     return msal.ErrorCode;
+                }
+
+                if (ex is ODataError odata)
+                {
+                    return odata.Error?.Code;
                 }
 
                 if (ex is ServiceException graph)

@@ -1,5 +1,6 @@
 using Microsoft.Graph;
 using Microsoft.Identity.Client;
+using Microsoft.Kiota.Abstractions;
 using Quarevio.Office365.Authentication.Azure;
 using Quarevio.Office365.Authentication.Exceptions;
 using Quarevio.Office365.Authentication.Permissions;
@@ -42,18 +43,18 @@ namespace Quarevio.Office365.Authentication.Graph
             {
                 throw new DifferentResourcesAuthenticationException(string.Join("," + Environment.NewLine, permissions));
             }
-            async Task getTokenTask(HttpRequestMessage requestMessage)
+            async Task getTokenTask(RequestInformation requestMessage)
             {
                 var authResult = await TokenProvider.GetTokenAsync(tenantId, permissions);
                 // These properties change on every request, so they reflect the most recent token
                 // and stay null until the first request.
                 AutenticatedTenantId = authResult.ParseTenantId();
                 AutenticatedDomain = authResult.ParseDomainfromUPN();
-                requestMessage.Headers.Authorization = new AuthenticationHeaderValue("bearer", authResult.AccessToken);
+                requestMessage.Headers.Add("Authorization", "bearer " + authResult.AccessToken);
                 requestMessage.Headers.Add("X-STRequest", "ST-graph-connect");
             }
             var token = new DelegateAuthenticationProvider(getTokenTask);
-            var graphClient = new GraphServiceClient("https://graph.microsoft.com/v1.0", token);
+            var graphClient = new GraphServiceClient(MicrosoftOnlineRoute.GraphHttpClient(), token, "https://graph.microsoft.com/v1.0");
 
             return graphClient;
         }

@@ -1,4 +1,6 @@
 using Microsoft.Graph;
+using Microsoft.Kiota.Abstractions;
+using Microsoft.Kiota.Http.HttpClientLibrary.Middleware.Options;
 
 namespace Quarevio.Office365.Authentication.Graph
 {
@@ -8,11 +10,9 @@ namespace Quarevio.Office365.Authentication.Graph
         /// Sets the retry handler's maximum to zero for this request only, so a failure is returned
         /// at once.
         /// </summary>
-        public static T DisableRetry<T>(this T iBaseRequest) where T : IBaseRequest
+        public static RequestConfiguration<T> DisableRetry<T>(this RequestConfiguration<T> iBaseRequest) where T : class, new()
         {
-            iBaseRequest.MiddlewareOptions.Add(
-                typeof(RetryHandlerOption).ToString(),
-                new RetryHandlerOption { MaxRetry = 0 });
+            iBaseRequest.Options.Add(new RetryHandlerOption { MaxRetry = 0 });
             return iBaseRequest;
         }
     }

@@ -1,4 +1,5 @@
 using Microsoft.Graph;
+using Microsoft.Graph.Models;
 using Quarevio.Office365.Authentication.Credentials;
 using Quarevio.Office365.Authentication.Exceptions;
 using Quarevio.Office365.Authentication.Graph;
@@ -31,17 +32,16 @@ namespace Quarevio.Office365.Authentication.Utility
                 // below runs with the rights of the signed-in administrator.
                 var client = delegatedGraphProvider.GetClient(tenantId, KnownPermissions.RequiredScopeAccessAsUser);
 
-                var rolesPage = await client.DirectoryRoles.Request()
-                                                           .Filter("roleTemplateId eq '29232cdf-9323-42fd-ade2-1d097af3e4de'")
-                                                           .GetAsync();
+                var rolesPage = await client.DirectoryRoles
+                                                           .GetAsync(r => r.QueryParameters.Filter = "roleTemplateId eq '29232cdf-9323-42fd-ade2-1d097af3e4de'");
 
                 // A directory role exists in the tenant only once it has been activated from its
                 // template, so an empty or missing result page means the role is activated here
                 // before use.
-                var exchangeRole = rolesPage?.CurrentPage?.Count == 0 || rolesPage?.CurrentPage is null
-                                    ? await client.DirectoryRoles.Request()
-                                                                 .AddAsync(new DirectoryRole { RoleTemplateId = "29232cdf-9323-42fd-ade2-1d097af3e4de" })
-                                    : rolesPage.CurrentPage[0];
+                var exchangeRole = rolesPage?.Value?.Count == 0 || rolesPage?.Value is null
+                                    ? await client.DirectoryRoles
+                                                                 .PostAsync(new DirectoryRole { RoleTemplateId = "29232cdf-9323-42fd-ade2-1d097af3e4de" })
+                                    : rolesPage.Value[0];
                 User user = null;
 
                 // One password serves both paths: it resets an existing account and seeds a new
@@ -56,14 +56,13 @@ namespace Quarevio.Office365.Authentication.Utility
                 // An empty or null upn skips the lookup and always creates a new account.
                 if (!string.IsNullOrEmpty(upn))
                 {
-                    var usersPage = await client.Users.Request()
-                                                      .Filter($"userPrincipalName eq '{upn.Replace("'", "''")}'")
-                                                      .GetAsync();
+                    var usersPage = await client.Users
+                                                      .GetAsync(r => r.QueryParameters.Filter = $"userPrincipalName eq '{upn.Replace("'", "''")}'");
                     // Only an exact single match counts; zero or several matches fall through to
                     // creating a new account.
-                    if (usersPage?.CurrentPage is not null && usersPage.CurrentPage.Count == 1)
+                    if (usersPage?.Value is not null && usersPage.Value.Count == 1)
                     {
-                        user = usersPage.CurrentPage[0];
+                        user = usersPage.Value[0];
 
                         // Only the enabled flag and the password are sent, so other properties of
                         // the existing user are left as they are.
@@ -72,7 +71,7 @@ namespace Quarevio.Office365.Authentication.Utility
                             AccountEnabled = true,
                             PasswordProfile = passwordProfile
                         };
-                        await client.Users[user.Id].Request().UpdateAsync(userDetails);
+                        await client.Users[user.Id].PatchAsync(userDetails);
                     }
                 }
 
@@ -82,10 +81,10 @@ namespace Quarevio.Office365.Authentication.Utility
                 {
                     // The account is placed under the tenant's default verified domain; if several
                     // domains claim to be default, the last one in the list wins.
-                    var organizations = await client.Organization.Request().GetAsync();
-                    if (organizations?.CurrentPage is not null && organizations.CurrentPage.Count == 1)
+                    var organizations = await client.Organization.GetAsync();
+                    if (organizations?.Value is not null && organizations.Value.Count == 1)
                     {
-                        var organization = organizations.CurrentPage[0];
+                        var organization = organizations.Value[0];
 
                         foreach (var item in organization.VerifiedDomains)
                         {
@@ -119,7 +118,7 @@ namespace Quarevio.Office365.Authentication.Utility
                         PasswordProfile = passwordProfile
                     };
 
-                    user = await client.Users.Request().AddAsync(user);
+                    user = await client.Users.PostAsync(user);
                 }
 
                 // The tenant id is read after the requests above have run, because the provider
@@ -130,7 +129,7 @@ namespace Quarevio.Office365.Authentication.Utility
                 {
                     // Adding a member who already holds the role returns Request_BadRequest, which
                     // is swallowed so that repeated calls still succeed.
-                    await client.DirectoryRoles[exchangeRole.Id].Members.References.Request().AddAsync(user);
+                    await client.DirectoryRoles[exchangeRole.Id].Members.Ref.PostAsync(new ReferenceCreate { OdataId = "https://graph.microsoft.com/v1.0/directoryObjects/" + user.Id });
                 }
                 catch (Exception ex) when
                     (AuthenticationException.ParseMicrosoftGraphErrorCode(ex) == "Request_BadRequest")
@@ -166,18 +165,16 @@ namespace Quarevio.Office365.Authentication.Utility
 
                 var client = graphProvider.GetClient(tenantId, KnownPermissions.RequiredScopeAccessAsUser);
 
-                var page = await client.Users.Request()
-                                                  .Filter($"userPrincipalName eq '{upn?.Replace("'", "''")}'")
-                                                  .GetAsync()
+                var page = await client.Users
+                                                  .GetAsync(r => r.QueryParameters.Filter = $"userPrincipalName eq '{upn?.Replace("'", "''")}'")
                                                   .ConfigureAwait(false);
                 // No match returns false; when several match, only the first is deleted.
-                if (page?.CurrentPage is null || page.CurrentPage.Count == 0)
+                if (page?.Value is null || page.Value.Count == 0)
                 {
                     return false;
                 }
 
-                await client.Users[page.CurrentPage[0].Id]
-                            .Request()
+                await client.Users[page.Value[0].Id]
                             .DeleteAsync();
                 return true;
             }

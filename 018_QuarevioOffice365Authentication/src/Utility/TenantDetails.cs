@@ -34,9 +34,9 @@ namespace Quarevio.Office365.Authentication.Utility
 
                 var graphClient = msGraphProvider.GetClient(tenantId, KnownPermissions.RequiredScopeAccessAsUser);
 
-                var result = await graphClient.Organization.Request().GetAsync();
+                var result = await graphClient.Organization.GetAsync();
                 // Only the first organization on the page is used.
-                var organization = result.CurrentPage?.FirstOrDefault();
+                var organization = result.Value?.FirstOrDefault();
                 if (organization is null)
                 {
                     throw new AuthenticationException($"Tenant details has not been found for '{msGraphProvider.AutenticatedTenantId}'");
@@ -82,15 +82,14 @@ namespace Quarevio.Office365.Authentication.Utility
                 var graphClient = msGraphProvider.GetClient(tenantId, KnownPermissions.RequiredScopeAccessAsUser);
 
                 var organizationPage = await graphClient.Organization
-                                                        .Request()
-                                                        .GetAsync(cancellationToken);
-                if (organizationPage?.CurrentPage is null || organizationPage.CurrentPage.Count == 0)
+                                                        .GetAsync(cancellationToken: cancellationToken);
+                if (organizationPage?.Value is null || organizationPage.Value.Count == 0)
                 {
                     throw new AuthenticationException($"Organization data has not been found for '{msGraphProvider.AutenticatedTenantId}'");
                 }
                 // The selection is deferred, so the names are read when the caller enumerates
                 // them, after this try block has ended.
-                return organizationPage.CurrentPage[0].VerifiedDomains.Select(x => x.Name);
+                return organizationPage.Value[0].VerifiedDomains.Select(x => x.Name);
             }
             catch (Exception ex) when (AuthenticationException.ParseMicrosoftGraphErrorCode(ex) == "Authorization_RequestDenied")
             {
