@@ -61,6 +61,8 @@ namespace Quarevio.Office365.Authentication.Azure
 
         /// <summary>
         /// Opens the authorize page at the stand-in, which plays the user, and returns the reply URL it redirects to.
+        /// A page that sends the browser nowhere leaves the user only to close the window, which MSAL reports as a
+        /// canceled authentication.
         /// </summary>
         private sealed class StandInBrowser : ICustomWebUi
         {
@@ -73,7 +75,7 @@ namespace Quarevio.Office365.Authentication.Azure
                 using var client = new HttpClient(new RouteHandler(_target) { AllowAutoRedirect = false });
                 using var response = await client.GetAsync(authorizationUri, cancellationToken).ConfigureAwait(false);
                 return response.Headers.Location
-                    ?? throw new MsalClientException(MsalError.AuthenticationFailed, await response.Content.ReadAsStringAsync().ConfigureAwait(false));
+                    ?? throw new MsalClientException(MsalError.AuthenticationCanceledError, await response.Content.ReadAsStringAsync().ConfigureAwait(false));
             }
         }
     }

@@ -28,6 +28,7 @@ public sealed class MicrosoftOnlineFixture : IAsyncLifetime
     {
         StandIn.Identity.SignInAs = null;
         StandIn.Identity.CancelSignIn = false;
+        StandIn.Identity.CloseBrowser = false;
         StandIn.Identity.TokenLifetime = TimeSpan.FromHours(1);
     }
 }
