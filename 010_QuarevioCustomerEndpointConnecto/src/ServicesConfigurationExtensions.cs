@@ -22,7 +22,7 @@ public static class ServicesConfigurationExtensions
 		// The token cache is a singleton, so tokens outlive any scope, while the time provider is
 		// created per scope.
 		services.AddSingleton<ITokenCache, TokenCache>();
-		services.AddScoped<ITimeProvider, TimeProvider>();
+		services.AddScoped<ITimeProvider, Quarevio.Core.TimeProvider>();
 		// A null counter provider is registered, so the token code gets a provider without any
 		// counting.
 		services.AddSingleton<ITokenCounterProvider, NullTokenCounterProvider>();

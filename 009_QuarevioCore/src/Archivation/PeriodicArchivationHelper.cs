@@ -63,7 +63,7 @@ namespace Quarevio.Core.Archivation
                     return firstDayOfMonth.AddMonths(3 - ((now.Month - 1) % 3));
                 case ArchivationPeriod.SemiAnnually:
                     return firstDayOfMonth.AddMonths(6 - ((now.Month - 1) % 6));
-                case ArchivationPeriod.Annually:
+                case ArchivationPeriod.Yearly:
                     return new DateTimeOffset(now.Year + 1, 1, 1, 0, 0, 0, now.Offset);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(archivationPeriod), $"Unsupported archivation period: {archivationPeriod}");

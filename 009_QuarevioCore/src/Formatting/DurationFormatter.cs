@@ -22,14 +22,14 @@ public static class DurationFormatter
         var manWeeks = manDays / ManDaysInWeek;
 
         //Human Week
-        if (timeUnit == TimeUnit.ManDaysAndWeeks && manWeeks >= 1)
+        if (timeUnit == TimeUnit.WeeksManDaysHoursMinutes && manWeeks >= 1)
         {
             // Weeks win only once a full man-week is reached. Below that it falls through to days.
             return $"{manWeeks:0.#} MW";
         }
 
         //Human day
-        if (timeUnit is TimeUnit.ManDays or TimeUnit.ManDaysAndWeeks && manDays >= 1)
+        if (timeUnit is TimeUnit.ManDaysHoursMinutes or TimeUnit.WeeksManDaysHoursMinutes && manDays >= 1)
         {
             return $"{manDays:0.#} MD";
         }

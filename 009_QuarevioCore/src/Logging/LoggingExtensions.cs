@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Xml;
 using System.Xml.Linq;
+using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
 
 namespace Quarevio.Core.Logging;
@@ -17,6 +18,16 @@ public static class LoggingExtensions
 
         // Reference loops are skipped rather than throwing; null becomes the text null.
         return JsonConvert.SerializeObject(o, Newtonsoft.Json.Formatting.Indented, new JsonSerializerSettings { ReferenceLoopHandling = ReferenceLoopHandling.Ignore });
+    }
+
+    /// <summary>
+    /// Logs the exception's type and message with line breaks replaced, so the message cannot
+    /// forge further log lines.
+    /// </summary>
+    public static void LogErrorWithSanitizedExceptionMessage(this ILogger logger, Exception exception, string message)
+    {
+        var sanitizedMessage = exception.Message.Replace('\r', ' ').Replace('\n', ' ');
+        logger.LogError("{Message} {ExceptionType}: {ExceptionMessage}", message, exception.GetType().FullName, sanitizedMessage);
     }
 
     private static string ToStringWithoutCharactersCheck(this XNode node)

@@ -19,7 +19,7 @@ namespace Quarevio.Customer.Endpoint.Core.Models.Log
         /// <summary>
         /// User is declared non-null but starts as null, so whoever builds the object must set it.
         /// </summary>
-        public UserTreeModel User { get; set; } = null!;
+        public Environment.UserTreeModel User { get; set; } = null!;
         public ActivityType Activity { get; set; }
         public DateTimeOffset DateTimeStart { get; set; }
         public DateTimeOffset? DateTimeEnd { get; set; }

@@ -11,7 +11,7 @@ namespace Quarevio.Customer.Endpoint.Core.Models.Log
     public class AppControlLogsModel : ILogModel
     {
         public int LogCount => AppLogs.Count;
-        public UserTreeModel User { get; set; } = null!;
+        public Environment.UserTreeModel User { get; set; } = null!;
         public List<ApplicationModel> Applications { get; set; } = new();
         public List<AppLogModel> AppLogs { get; set; } = new();
     }

@@ -11,7 +11,7 @@ namespace Quarevio.Customer.Endpoint.Core.Models.Log
     public class DeviceControlLogsModel : ILogModel
     {
         public int LogCount => DeviceLogs.Count;
-        public UserTreeModel User { get; set; } = null!;
+        public Environment.UserTreeModel User { get; set; } = null!;
         public List<DeviceControlLogModel> DeviceLogs { get; set; } = new();
         public Dictionary<string, DeviceGroupModel> DevicesModels { get; set; } = new();
     }

@@ -51,7 +51,7 @@ namespace Quarevio.Customer.Endpoint.Core.Models.Log
     /// </summary>
     public class FileOperationLogModel
     {
-        public UserTreeModel User { get; set; } = null!;
+        public Environment.UserTreeModel User { get; set; } = null!;
         public string? ApplicationHash { get; set; }
         public DateTimeOffset DateTimeStart { get; set; }
         public DateTimeOffset DateTimeEnd { get; set; }

@@ -11,7 +11,7 @@ namespace Quarevio.Customer.Endpoint.Core.Models.Log
     public class NetMonitorLogsModel : ILogModel
     {
         public int LogCount => WebControlLogs.Count + MailLogs.Count;
-        public UserTreeModel User { get; set; } = null!;
+        public Environment.UserTreeModel User { get; set; } = null!;
         public List<ApplicationModel> Applications { get; set; } = new();
         public List<WebControlLog> WebControlLogs { get; set; } = new();
         public List<MailLogModel> MailLogs { get; set; } = new();

@@ -11,7 +11,7 @@ namespace Quarevio.Customer.Endpoint.Core.Models.Log
     public class RealTimeMonitorLogsModel : ILogModel
     {
         public int LogCount => ApplicationMonitorLogs.Count;
-        public UserTreeModel User { get; set; } = null!;
+        public Environment.UserTreeModel User { get; set; } = null!;
         public List<ApplicationMonitorLogModel> ApplicationMonitorLogs { get; set; } = new();
         public List<ApplicationModel> Applications { get; set; } = new();
     }

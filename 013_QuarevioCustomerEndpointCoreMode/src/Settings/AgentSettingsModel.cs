@@ -7,5 +7,5 @@ public class AgentSettingsModel : BaseSettingsModel
     /// <summary>
     /// Required, so an object initializer must set it together with EndpointSettings.
     /// </summary>
-    public required EndpointDeactivationModel EndpointDeactivation { get; set; }
+    public required Definitions.Models.Settings.EndpointDeactivationModel EndpointDeactivation { get; set; }
 }

@@ -25,11 +25,11 @@ namespace Quarevio.Customer.Endpoint.Core.Models.Updater
             result = null;
             // A missing or unparsable type rejects the whole query; version is optional and may
             // stay null.
-            if (!uri.TryGetQueryEnumValue("type", out DependencyType type))
+            if (!uri.TryGetFirstQueryEnumValue("type", out DependencyType type))
             {
                 return false;
             }
-            uri.TryGetQueryValue("version", out string? version);
+            uri.TryGetFirstQueryValue("version", out string? version);
             result = new DependencyLinkQuery(type, version);
             return true;
         }

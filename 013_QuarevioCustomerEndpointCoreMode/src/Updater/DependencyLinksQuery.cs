@@ -24,7 +24,7 @@ public class DependencyLinksQuery
     }
 
     /// <summary>
-    /// Always returns true. An absent netVersion falls back to W8MRs1, and types is whatever
+    /// Always returns true. An absent netVersion falls back to Net5_0, and types is whatever
     /// GetQueryEnumValues yields for that key.
     /// </summary>
     public static bool TryParse(Uri uri, [NotNullWhen(true)] out DependencyLinksQuery? result)
@@ -34,7 +34,7 @@ public class DependencyLinksQuery
         if (!uri.TryGetFirstQueryEnumValue("netVersion", out NetFrameworkType netVersion))
         {
             // do not fail if `netVersion` was not passed, for backward compatibility reasons
-            netVersion = NetFrameworkType.W8MRs1;
+            netVersion = NetFrameworkType.Net5_0;
         }
 
         result = new DependencyLinksQuery(types, netVersion);
