@@ -19,7 +19,7 @@ public class ClassificationRuleModel
     }
 
     /// <summary>
-    /// Elements whose kind is Invalid are dropped after mapping, so Elements may be shorter than
+    /// Elements whose kind is NotInitialized ("unknown") are dropped after mapping, so Elements may be shorter than
     /// the source list or empty.
     /// </summary>
     public static ClassificationRuleModel FromModel(ClassificationRule endpointModel)
@@ -28,7 +28,7 @@ public class ClassificationRuleModel
             ruleId: endpointModel.RuleId,
             contentHitCount: endpointModel.ContentHitCount,
             elements: endpointModel.Elements.Select(ClassificationElementModel.FromModel)
-                .Where(e => e.Kind != ElementKind.Invalid).ToList()
+                .Where(e => e.Kind != ElementKind.NotInitialized).ToList()
         );
     }
 }

@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using Quarevio.Customer.Database.Core.Enums;
 using Quarevio.Server.Definitions;
 
 namespace Quarevio.Customer.Endpoint.Core.Models.Log

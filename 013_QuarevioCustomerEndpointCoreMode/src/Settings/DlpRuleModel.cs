@@ -1,3 +1,4 @@
+using Quarevio.Customer.Database.Core.Enums;
 using Quarevio.Server.Definitions;
 
 namespace Quarevio.Customer.Endpoint.Core.Models.Settings;

@@ -16,7 +16,7 @@ namespace Quarevio.Customer.Endpoint.Core.Models.Settings
         public FileMonitorSettingsModel? FileMonitorSettings { get; set; }
         public ZonesSettingsModel? ZonesSettings { get; set; }
         public EndpointSettingsModel? EndpointSettings { get; set; }
-        public Definitions.Models.Settings.EndpointDeactivationModel? EndpointDeactivation { get; set; }
+        public EndpointDeactivationModel? EndpointDeactivation { get; set; }
         public EstSettingsModel? EstSettings { get; set; }
         public RealTimeMonitorSettingsModel? RealTimeMonitorSettings { get; set; }
         /// <summary>
@@ -53,7 +53,7 @@ namespace Quarevio.Customer.Endpoint.Core.Models.Settings
             FileMonitorSettingsModel? fileMonitorSettings,
             ZonesSettingsModel? zonesSettings,
             EndpointSettingsModel? endpointSettings,
-            Definitions.Models.Settings.EndpointDeactivationModel? endpointDeactivation,
+            EndpointDeactivationModel? endpointDeactivation,
             EstSettingsModel? estSettings,
             RealTimeMonitorSettingsModel? realTimeMonitorSettings,
             FeatureFlagsModel? featureFlagsModel)
