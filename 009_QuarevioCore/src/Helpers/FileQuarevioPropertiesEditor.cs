@@ -89,7 +89,8 @@ public class FileQuarevioPropertiesEditor
 
     public void Save()
     {
-        using var writer = new StreamWriter(File.OpenWrite(_path), Encoding.UTF8);
+        // No preamble: the block is written mid-file, where a UTF-8 BOM would land before the header.
+        using var writer = new StreamWriter(File.OpenWrite(_path), new UTF8Encoding(false));
 
         // With no header found this seeks to the end, so a new block is appended. Otherwise it
         // overwrites from the old header onward.

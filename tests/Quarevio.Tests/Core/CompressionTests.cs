@@ -91,4 +91,57 @@ public class CompressionTests
         // Only the exact lower-case names decode; anything else is read as plain text.
         Assert.Equal("payload", text);
     }
+
+    private sealed class EchoGzipHandler : HttpMessageHandler
+    {
+        public HttpRequestMessage Last { get; private set; }
+
+        protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+        {
+            Last = request;
+            var body = await request.Content!.ReadAsStringAsync(cancellationToken);
+            if (body.Contains("fail"))
+            {
+                return new HttpResponseMessage(System.Net.HttpStatusCode.InternalServerError);
+            }
+            var packed = new MemoryStream();
+            using (var gzip = new GZipStream(packed, CompressionMode.Compress, true))
+            {
+                gzip.Write(Encoding.UTF8.GetBytes(body.Replace("ping", "pong")));
+            }
+            var content = new ByteArrayContent(packed.ToArray());
+            content.Headers.ContentEncoding.Add("gzip");
+            return new HttpResponseMessage(System.Net.HttpStatusCode.OK) { Content = content };
+        }
+    }
+
+    [Fact]
+    public async Task Json_send_decodes_a_gzip_reply_and_throws_on_failure_status()
+    {
+        var handler = new EchoGzipHandler();
+        var client = new HttpClient(handler);
+        var uri = new Uri("http://127.0.0.1/api");
+
+        var reply = await client.SendAsync<Dictionary<string, string>, Dictionary<string, string>>(HttpMethod.Post, uri, new() { ["m"] = "ping" }, CancellationToken.None);
+
+        Assert.Equal("pong", reply["m"]);
+        Assert.Equal("application/json", handler.Last.Headers.Accept.Single().MediaType);
+        await Assert.ThrowsAsync<HttpRequestException>(() => client.SendAsync(HttpMethod.Post, uri, new { m = "fail" }, CancellationToken.None));
+    }
+
+    [Fact]
+    public async Task Cloned_request_carries_body_headers_and_options()
+    {
+        var original = HttpRequestMessageExtensions.GetHttpRequestMessage(HttpMethod.Put, new Uri("http://127.0.0.1/x"),
+            new StringContent("body", Encoding.UTF8, "text/plain"), "token");
+        original.Options.Set(new HttpRequestOptionsKey<object>("attempt"), 2);
+
+        var clone = await original.CloneAsync();
+
+        Assert.Equal("body", await clone.Content!.ReadAsStringAsync());
+        Assert.Equal("text/plain", clone.Content.Headers.ContentType!.MediaType);
+        Assert.Equal("Bearer token", clone.Headers.GetValues("Authorization").Single());
+        Assert.True(clone.Options.TryGetValue(new HttpRequestOptionsKey<object>("attempt"), out var attempt) && (int)attempt == 2);
+        Assert.Null(HttpRequestMessageExtensions.GetHttpRequestMessage(HttpMethod.Get, new Uri("http://127.0.0.1/x")).Headers.Authorization);
+    }
 }

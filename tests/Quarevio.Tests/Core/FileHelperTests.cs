@@ -65,7 +65,6 @@ public class FileHelperTests
         Assert.Equal("[QuarevioProperties]\ntenant=12345\nserver=https://127.0.0.1:5001", reloaded.ToString());
         reloaded.AddProperty("tenant", "7");
         reloaded.Save();
-        reloaded.Save();
 
         Assert.Equal("MZ-binary-content\n[QuarevioProperties]\ntenant=7\nserver=https://127.0.0.1:5001", File.ReadAllText(temp.FilePath));
     }

@@ -10,6 +10,7 @@ using Quarevio.Core.Enums;
 using Quarevio.Core.Expressions;
 using Quarevio.Core.Extensions;
 using Quarevio.Core.Helpers;
+using Quarevio.Core.Json;
 using Quarevio.Core.JsonConverters;
 using Quarevio.Core.Logging;
 using Quarevio.Core.Models;
@@ -64,7 +65,7 @@ public class HelperTests
         loop["n"] = 1;
         Assert.Contains("\"n\": 1", loop.SerializeToLog());
         Assert.Equal("null", ((object)null).SerializeToLog());
-        Assert.EndsWith("<a>x\u0001</a>", new XElement("a", "x\u0001").SerializeToLog());
+        Assert.EndsWith("<a>x&#x1;</a>", new XElement("a", "x\u0001").SerializeToLog());
     }
 
     [Fact]
@@ -179,6 +180,19 @@ public class HelperTests
         Assert.Equal(0, json.GetValue<string, int>("big"));
         Assert.Null(json.GetValue<string, string>("missing"));
         Assert.Equal("x", new Dictionary<string, object> { ["k"] = "x" }.GetValue<string, string>("k"));
+
+        using var doc = JsonDocument.Parse("{\"a\":null,\"b\":7}");
+        Assert.Null(doc.RootElement.GetProperty("a").GetNullableInt64());
+        Assert.Equal(7L, doc.RootElement.GetProperty("b").GetNullableInt64());
+        var buffer = new MemoryStream();
+        using (var writer = new Utf8JsonWriter(buffer))
+        {
+            writer.WriteStartObject();
+            writer.WriteNumber("n", (long?)null);
+            writer.WriteNumberArray("ids", new long[] { 1, 2 });
+            writer.WriteEndObject();
+        }
+        Assert.Equal("{\"n\":null,\"ids\":[1,2]}", System.Text.Encoding.UTF8.GetString(buffer.ToArray()));
     }
 
     [Fact]
