@@ -8,6 +8,5 @@ public enum ArchivationPeriod
 	Monthly,
 	Quarterly,
 	SemiAnnually,
-	Yearly,
-	Annually = Yearly
+	Yearly
 }

@@ -12,8 +12,6 @@ namespace Quarevio.Server.Definitions.Settings
 		[EnumMember(Value = "manDaysHoursMinutes")]
 		ManDaysHoursMinutes = 1,
 		[EnumMember(Value = "weeksManDaysHoursMinutes")]
-		WeeksManDaysHoursMinutes = 2,
-		ManDays = ManDaysHoursMinutes,
-		ManDaysAndWeeks = WeeksManDaysHoursMinutes
+		WeeksManDaysHoursMinutes = 2
 	}
 }
