@@ -1,4 +1,4 @@
-namespace Quarevio.Customer.Endpoint.LegacyApiAdapter.ContractV5
+namespace Quarevio.Customer.Endpoint.LegacyApiAdapter.ContractV7
 {
     /// <summary>
     /// Callback handed to the adapter through the factory for sending messages outward.

@@ -2,7 +2,7 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 
-namespace Quarevio.Customer.Endpoint.LegacyApiAdapter.ContractV5
+namespace Quarevio.Customer.Endpoint.LegacyApiAdapter.ContractV7
 {
     /// <summary>
     /// Adapter lifecycle: register, send requests, then stop before Dispose.

@@ -1,8 +1,8 @@
 using System.Threading.Tasks;
 
-using Quarevio.Customer.Endpoint.LegacyApiAdapter.ContractV5.Models;
+using Quarevio.Customer.Endpoint.LegacyApiAdapter.ContractV7.Models;
 
-namespace Quarevio.Customer.Endpoint.LegacyApiAdapter.ContractV5
+namespace Quarevio.Customer.Endpoint.LegacyApiAdapter.ContractV7
 {
     /// <summary>
     /// Builds an adapter from the settings, a server configuration JSON string and a dispatch

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Quarevio.Customer.Endpoint.LegacyApiAdapter.ContractV5
+namespace Quarevio.Customer.Endpoint.LegacyApiAdapter.ContractV7
 {
     /// <summary>
     /// Message either returned by SendAsync or passed to IDispatchSender.Send.

@@ -1,4 +1,4 @@
-namespace Quarevio.Customer.Endpoint.LegacyApiAdapter.ContractV5.Enums
+namespace Quarevio.Customer.Endpoint.LegacyApiAdapter.ContractV7.Enums
 {
     /// <summary>
     /// Numbering starts at 1, so the default value 0 is not a named member.

@@ -1,11 +1,11 @@
 using System;
-using Quarevio.Customer.Endpoint.LegacyApiAdapter.ContractV5.Enums;
+using Quarevio.Customer.Endpoint.LegacyApiAdapter.ContractV7.Enums;
 
-namespace Quarevio.Customer.Endpoint.LegacyApiAdapter.ContractV5.Models
+namespace Quarevio.Customer.Endpoint.LegacyApiAdapter.ContractV7.Models
 {
     /// <summary>
-    /// Immutable settings handed to the adapter factory. Every reference argument but pcIdentity is
-    /// required; a null throws ArgumentNullException.
+    /// Immutable settings handed to the adapter factory. Every reference argument but pcIdentity and
+    /// installationIdentity is required; a null throws ArgumentNullException.
     /// </summary>
     public class PluginConfiguration
     {
@@ -19,6 +19,8 @@ namespace Quarevio.Customer.Endpoint.LegacyApiAdapter.ContractV5.Models
 
         public string PcIdentity { get; }
 
+        public string InstallationIdentity { get; }
+
         public string PcName { get; }
 
         public string ClientVersion { get; }
@@ -29,17 +31,21 @@ namespace Quarevio.Customer.Endpoint.LegacyApiAdapter.ContractV5.Models
 
         public PluginOperatingSystemArchitecture OperatingSystemArchitecture { get; }
 
+        public DateTimeOffset? RestartTimestamp { get; }
+
         public PluginConfiguration(
             PluginEndpointType endpointType,
             Uri baseApiUri,
             string clientId,
             string clientSecret,
             string pcIdentity,
+            string installationIdentity,
             string pcName,
             string clientVersion,
             string connectorVersion,
             PluginOperatingSystemVersion operatingSystemVersion,
-            PluginOperatingSystemArchitecture operatingSystemArchitecture
+            PluginOperatingSystemArchitecture operatingSystemArchitecture,
+            DateTimeOffset? restartTimestamp
             )
         {
             // Enum arguments are not range-checked, so an undefined numeric value is stored as
@@ -48,14 +54,16 @@ namespace Quarevio.Customer.Endpoint.LegacyApiAdapter.ContractV5.Models
             BaseApiUri = baseApiUri ?? throw new ArgumentNullException(nameof(baseApiUri));
             ClientId = clientId ?? throw new ArgumentNullException(nameof(clientId));
             ClientSecret = clientSecret ?? throw new ArgumentNullException(nameof(clientSecret));
-            // PcIdentity is the only string left unchecked, so it may be null and readers must
-            // allow for that.
+            // PcIdentity and InstallationIdentity are the only strings left unchecked, so they may be
+            // null and readers must allow for that.
             PcIdentity = pcIdentity;
+            InstallationIdentity = installationIdentity;
             PcName = pcName ?? throw new ArgumentNullException(nameof(pcName));
             ClientVersion = clientVersion ?? throw new ArgumentNullException(nameof(clientVersion));
             ConnectorVersion = connectorVersion ?? throw new ArgumentNullException(nameof(connectorVersion));
             OperatingSystemVersion = operatingSystemVersion;
             OperatingSystemArchitecture = operatingSystemArchitecture;
+            RestartTimestamp = restartTimestamp;
         }
     }
 }
