@@ -1,6 +1,7 @@
 using System.Net.Http;
 using Microsoft.Extensions.Logging;
 using Quarevio.Core;
+using Quarevio.Core.Http;
 using Quarevio.Core.Logging;
 using Quarevio.Core.Net;
 using Quarevio.Customer.Endpoint.Connector.Core.Authorization;
@@ -54,10 +55,10 @@ public class BootstrapClient : IBootstrapClient
 		// Only this request sets the connector header; the configuration request leaves it off.
 		var result = await _httpClient.SendAsync<ConnectorModel>(
 			method: HttpMethod.Get,
-			relativeUri: requestUri,
+			requestUri: requestUri,
 			tokenRetriever: _tokenRetriever,
 			cancellationToken: cancellationToken,
-			requireConnectorHeader: true
+			customHeaders: new() { { CustomHttpHeaders.ContainsAbsoluteUriHeaderKey, CustomHttpHeaders.ContainsAbsoluteUriHeaderValue } }
 		);
 
 		// The model goes to the log through SerializeToLog as a structured argument, so the trace
@@ -75,7 +76,7 @@ public class BootstrapClient : IBootstrapClient
 		// non-null configuration string or an exception.
 		var result = await _httpClient.SendAsync(
 			method: HttpMethod.Get,
-			relativeUri: ConfigurationEndpoint,
+			requestUri: ConfigurationEndpoint,
 			tokenRetriever: _tokenRetriever,
 			cancellationToken: cancellationToken
 		) ?? throw new InvalidOperationException("Configuration is null");

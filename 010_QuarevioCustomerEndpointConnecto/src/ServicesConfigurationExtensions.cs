@@ -28,7 +28,7 @@ public static class ServicesConfigurationExtensions
 		services.AddSingleton<ITokenCounterProvider, NullTokenCounterProvider>();
 
 		// Services
-		services.AddApiClient<ITokenRetriever, OAuth2TokenRetriever>(configuration.BaseApiUri, configuration.ClientId, ApiType.OAuth);
+		services.AddApiClient<ITokenRetriever, OAuth2TokenRetriever>(configuration.BaseApiUri, configuration.ClientId, ApiType.Authorization);
 		// Both clients use the same base URI and client id and differ only by ApiType.
 		services.AddApiClient<IBootstrapClient, BootstrapClient>(configuration.BaseApiUri, configuration.ClientId, ApiType.Bootstrap);
 

@@ -6,14 +6,6 @@ using System.Threading;
 using System.Threading.Tasks;
 
 /// <summary>
-/// Represents a single attempt of a settings request.
-/// </summary>
-/// <param name="AttemptNumber">1 for initial request, 2 for first retry, etc.</param>
-/// <param name="TotalDelay">The delay that preceded this attempt (TimeSpan.Zero for initial).</param>
-/// <param name="IsRetry">True if <c>AttemptNumber > 1</c>.</param>
-public record SettingsAttempt(int AttemptNumber, TimeSpan TotalDelay, bool IsRetry);
-
-/// <summary>
 /// Runs a settings request with retries.
 /// </summary>
 public interface ISettingsRetryRunner<T> where T : BaseSettingsModel
