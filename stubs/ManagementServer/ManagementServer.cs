@@ -116,7 +116,6 @@ public sealed class ManagementServer : IDisposable
         {
             await WriteJsonAsync(request, response, 500, new { error = "server_error", error_description = e.Message });
         }
-        _requestLog.Enqueue($"{request.HttpMethod} {request.Url!.AbsolutePath} {response.StatusCode}");
         response.Close();
     }
 
@@ -240,7 +239,7 @@ public sealed class ManagementServer : IDisposable
         var package = Directory.Exists(PackageDirectory)
             ? Directory.GetFiles(PackageDirectory, "*.zip")
                 .Select(x => (Path: x, Version: Version.TryParse(Path.GetFileNameWithoutExtension(x), out var v) ? v : null))
-                .Where(x => x.Version != null).MaxBy(x => x.Version)
+                .Where(x => x.Version != null).OrderByDescending(x => x.Version).FirstOrDefault()
             : default;
         if (package.Path == null)
         {
@@ -296,7 +295,7 @@ public sealed class ManagementServer : IDisposable
             return;
         }
         var bytes = await File.ReadAllBytesAsync(path);
-        response.StatusCode = 200;
+        SetStatus(request, response, 200);
         response.ContentType = "application/zip";
         response.ContentLength64 = bytes.LongLength;
         await response.OutputStream.WriteAsync(bytes);
@@ -314,17 +313,17 @@ public sealed class ManagementServer : IDisposable
         response.AddHeader("ETag", eTag);
         if (request.Headers["If-None-Match"] == eTag)
         {
-            response.StatusCode = 304;
+            SetStatus(request, response, 304);
             return;
         }
         await WriteAsync(request, response, 200, body);
     }
 
-    private static Task WriteJsonAsync(HttpListenerRequest request, HttpListenerResponse response, int status, object body)
+    private Task WriteJsonAsync(HttpListenerRequest request, HttpListenerResponse response, int status, object body)
         => WriteAsync(request, response, status, JsonSerializer.Serialize(body));
 
     /// <summary>Gzips the body for a client that accepts gzip.</summary>
-    private static async Task WriteAsync(HttpListenerRequest request, HttpListenerResponse response, int status, string body)
+    private async Task WriteAsync(HttpListenerRequest request, HttpListenerResponse response, int status, string body)
     {
         var bytes = Encoding.UTF8.GetBytes(body);
         if (request.Headers["Accept-Encoding"]?.Contains("gzip") == true)
@@ -337,10 +336,17 @@ public sealed class ManagementServer : IDisposable
             bytes = compressed.ToArray();
             response.AddHeader("Content-Encoding", "gzip");
         }
-        response.StatusCode = status;
+        SetStatus(request, response, status);
         response.ContentType = "application/json; charset=utf-8";
         response.ContentLength64 = bytes.LongLength;
         await response.OutputStream.WriteAsync(bytes);
+    }
+
+    /// <summary>Logged before the answer is sent, so the log is complete once the client has it.</summary>
+    private void SetStatus(HttpListenerRequest request, HttpListenerResponse response, int status)
+    {
+        response.StatusCode = status;
+        _requestLog.Enqueue($"{request.HttpMethod} {request.Url!.AbsolutePath} {status}");
     }
 
     private static int FreePort()

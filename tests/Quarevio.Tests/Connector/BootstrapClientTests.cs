@@ -9,6 +9,7 @@ using Quarevio.Customer.Endpoint.Connector.Core.Authorization;
 using Quarevio.Customer.Endpoint.Connector.Core.Routing;
 using Quarevio.Customer.Endpoint.Connector.Core.Utility;
 using Quarevio.Customer.Endpoint.Core.Models.Bootstrap;
+using Quarevio.Server.Definitions;
 
 namespace Quarevio.Tests.Connector;
 
@@ -42,8 +43,8 @@ public class BootstrapClientTests
         Assert.Equal("PC-ONE", device.GetProperty("pc_name").GetString());
         Assert.Equal("Agent", device.GetProperty("endpoint_type").GetString());
         Assert.Equal("7.1.0", device.GetProperty("semver").GetString());
-        Assert.Equal("OsWindows11", device.GetProperty("os_version").GetString());
-        Assert.Equal("OsWindows", device.GetProperty("os_architecture").GetString());
+        Assert.Equal(OperatingSystemVersion.OsWindows11, Enum.Parse<OperatingSystemVersion>(device.GetProperty("os_version").GetString()!));
+        Assert.Equal(OperatingSystemPlatform.OsWindows, Enum.Parse<OperatingSystemPlatform>(device.GetProperty("os_architecture").GetString()!));
         Assert.Equal("2024-01-02T03:04:05.0000000+00:00", device.GetProperty("restart_timestamp").GetString());
         Assert.False(device.TryGetProperty("connector_version", out _));
         Assert.Equal(1, server.Count("authorization/token 200"));
@@ -66,9 +67,9 @@ public class BootstrapClientTests
     {
         using var server = new StandInManagementServer(clientSecret: "wrong");
 
-        var e = await Assert.ThrowsAsync<AuthenticationException>(() => server.Client.GetConfigurationAsync(CancellationToken.None));
+        await Assert.ThrowsAsync<AuthenticationException>(() => server.Client.GetConfigurationAsync(CancellationToken.None));
 
-        Assert.Equal("invalid_client", e.Message);
+        Assert.Equal(["POST /api/client-1/authorization/token 401"], server.Server.RequestLog);
     }
 
     [Fact]
