@@ -155,7 +155,7 @@ namespace Quarevio.Office365.Authentication.Utility
         /// </summary>
         /// <param name="tenantId">Tenant id of organization in which account is deleted</param>
         /// <returns>True if account has been found and deleted, otherwise false</returns>
-        public static async Task<bool> DeleteAsync(IGraphClientProvider graphProvider, string upn, string tenantId)
+        public static async Task<bool> DeleteAsync(IGraphClientProvider graphProvider, string upn, string tenantId = null)
         {
             try
             {
