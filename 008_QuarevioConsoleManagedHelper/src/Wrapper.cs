@@ -15,6 +15,7 @@ using Quarevio.Office365.Authentication.Permissions;
 using Quarevio.Office365.Authentication.Utility;
 using Quarevio.STEventConnectorManaged;
 using Quarevio.Utility.Extensions;
+using DebugModule = Quarevio.Definitions.Logging.DebugModule;
 
 namespace Quarevio.Console.ManagedHelper;
 
