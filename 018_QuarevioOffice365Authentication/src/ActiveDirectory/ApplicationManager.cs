@@ -64,9 +64,9 @@ namespace Quarevio.Office365.ActiveDirectory.Utility
         }
 
         /// <summary>
-        /// Adds the permissions to the application's required resource access and grants them (admin consent: app role
-        /// assignments for roles, a grant for all principals for scopes), then makes its service principal a member of
-        /// the directory roles given by template id. What is already granted stays. Works in the tenant signed in to.
+        /// Adds the permissions to the application's required resource access and grants its roles (admin consent: app
+        /// role assignments), then makes its service principal a member of the directory roles given by template id.
+        /// What is already granted stays. Works in the tenant signed in to.
         /// </summary>
         public static async Task UpdatePermissionsAsync(IGraphClientProvider graphProvider, string appId, IEnumerable<Permission> permissions, IEnumerable<string> additionalRoles)
         {
@@ -122,19 +122,6 @@ namespace Quarevio.Office365.ActiveDirectory.Utility
                             AppRoleId = role.Id
                         });
                     }
-                }
-
-                foreach (var scopes in permissions.Where(p => p.IsScope()).GroupBy(p => p.ResourceServicePrincipalId))
-                {
-                    var grant = new OAuth2PermissionGrant
-                    {
-                        ClientId = servicePrincipal.Id,
-                        ConsentType = "AllPrincipals",
-                        ResourceId = scopes.Key.ToString(),
-                        Scope = string.Join(" ", scopes.Select(s => s.Name)),
-                        AdditionalData = new Dictionary<string, object> { ["expiryTime"] = DateTimeOffset.UtcNow.AddDays(ApplicationDefinitions.ScopeExpiryTimeDurationDays) }
-                    };
-                    await client.Oauth2PermissionGrants.PostAsync(grant);
                 }
 
                 foreach (var templateId in additionalRoles ?? Enumerable.Empty<string>())
