@@ -81,7 +81,11 @@ public class SettingsRetryTests
     {
         using var cts = new CancellationTokenSource(TimeSpan.FromMilliseconds(150));
 
-        await Assert.ThrowsAnyAsync<OperationCanceledException>(() => new ShortRunner().ExecuteAsync((_, _) => Task.FromResult(Missing()), cts.Token));
+        await Assert.ThrowsAnyAsync<OperationCanceledException>(() => new ShortRunner().ExecuteAsync((_, token) =>
+        {
+            token.ThrowIfCancellationRequested();
+            return Task.FromResult(Missing());
+        }, cts.Token));
     }
 
     [Fact]
