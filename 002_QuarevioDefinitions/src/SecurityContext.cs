@@ -208,13 +208,7 @@ namespace Quarevio.Definitions
         SharePointFolder,
 
         [EnumMember(Value = "oneDriveBusinessTenant")]
-        OneDriveBusinessTenant,
-
-        // Names CloudDriveTypeExtensions (021) uses for the same drives.
-        Sharepoint = SharePointTenant,
-        SharepointCom = SharePointSiteTeam,
-        SharepointOther = SharePointFolder,
-        OneDriveBusiness = OneDriveBusinessTenant
+        OneDriveBusinessTenant
     }
 
     public enum DestinationCasbType

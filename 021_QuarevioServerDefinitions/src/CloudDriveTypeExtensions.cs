@@ -9,11 +9,11 @@ public static class CloudDriveTypeExtensions
     /// added here.
     /// </summary>
     public static bool IsSharepoint(this CloudDriveType cloudDriveType) =>
-        cloudDriveType is CloudDriveType.Sharepoint or CloudDriveType.SharepointCom or CloudDriveType.SharepointOther;
+        cloudDriveType is CloudDriveType.SharePointTenant or CloudDriveType.SharePointSiteTeam or CloudDriveType.SharePointFolder;
 
     /// <summary>
     /// Only the business OneDrive matches here, not the personal one.
     /// </summary>
     public static bool IsOneDriveBusiness(this CloudDriveType cloudDriveType) =>
-        cloudDriveType == CloudDriveType.OneDriveBusiness;
+        cloudDriveType == CloudDriveType.OneDriveBusinessTenant;
 }

@@ -43,7 +43,7 @@ public class BootstrapClientTests
         Assert.Equal("PC-ONE", device.GetProperty("pc_name").GetString());
         Assert.Equal("Agent", device.GetProperty("endpoint_type").GetString());
         Assert.Equal("7.1.0", device.GetProperty("semver").GetString());
-        Assert.Equal(OperatingSystemVersion.OsWindows11, Enum.Parse<OperatingSystemVersion>(device.GetProperty("os_version").GetString()!));
+        Assert.Equal("OsWindows11", device.GetProperty("os_version").GetString());
         Assert.Equal(OperatingSystemPlatform.OsWindows, Enum.Parse<OperatingSystemPlatform>(device.GetProperty("os_architecture").GetString()!));
         Assert.Equal("2024-01-02T03:04:05.0000000+00:00", device.GetProperty("restart_timestamp").GetString());
         Assert.False(device.TryGetProperty("connector_version", out _));
