@@ -52,6 +52,9 @@ public sealed class ManagementServer : IDisposable
     /// <summary>Requests allowed per client id and second; above it the answer is 429 with Retry-After. 0 = no limit.</summary>
     public int MaxRequestsPerSecond { get; set; }
 
+    /// <summary>The next this many requests are answered 503, as a server that is briefly down.</summary>
+    public int UnavailableRequests { get; set; }
+
     /// <summary>"METHOD /path STATUS" of every request answered, in order.</summary>
     public IReadOnlyList<string> RequestLog => _requestLog.ToArray();
 
@@ -135,6 +138,12 @@ public sealed class ManagementServer : IDisposable
         {
             // Anonymous like a storage link: the expiry in the URL is what limits it.
             await ServePackageAsync(request, response, segments[4]);
+            return;
+        }
+        if (UnavailableRequests > 0)
+        {
+            UnavailableRequests--;
+            await WriteJsonAsync(request, response, 503, new { error = "unavailable" });
             return;
         }
         if (IsThrottled(clientId, out var retryAfter))

@@ -39,7 +39,16 @@ public abstract class ComConnectorProxy
 			.Build();
 		// The plugin is in place before the host starts the periodic plugin service.
 		_pluginManager = _host.Services.GetRequiredService<IPluginManager>();
-		_pluginManager.UpdateAsync(CancellationToken.None).GetAwaiter().GetResult();
+		try
+		{
+			_pluginManager.UpdateAsync(CancellationToken.None).GetAwaiter().GetResult();
+		}
+		catch
+		{
+			_host.Dispose();
+			_host = null;
+			throw;
+		}
 		_host.Start();
 	}
 
@@ -66,8 +75,9 @@ public abstract class ComConnectorProxy
 		{
 			return;
 		}
-		_pluginManager.UnloadAsync(CancellationToken.None).GetAwaiter().GetResult();
+		// The host stops first, so no timer tick loads a plugin again after it is unloaded.
 		_host.StopAsync().GetAwaiter().GetResult();
+		_pluginManager.UnloadAsync(CancellationToken.None).GetAwaiter().GetResult();
 		_host.Dispose();
 		_host = null;
 	}

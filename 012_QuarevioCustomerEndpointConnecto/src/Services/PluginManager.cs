@@ -58,13 +58,24 @@ public class PluginManager : IPluginManager, IPluginProvider
             // Loaded in memory, so the unpacked files stay free to be replaced or removed.
             var loader = scope.ServiceProvider.GetRequiredService<IPluginLoaderFactory>()
                 .CreateFromAssemblyFile(entryDll, true, SharedTypes, x => x.LoadInMemory = true);
-            var factoryType = loader.LoadDefaultAssembly().GetTypes()
-                .Single(x => typeof(ILegacyApiAdapterFactory).IsAssignableFrom(x) && !x.IsAbstract);
-            var factory = (ILegacyApiAdapterFactory)Activator.CreateInstance(factoryType);
-            var adapter = await factory.CreateAsync(_config.Marshal(connector.Version), serverConfigJson, _dispatchSender);
-            if (_registered)
+            ILegacyApiAdapter adapter = null;
+            try
             {
-                await adapter.RegisterAsync();
+                var factoryType = loader.LoadDefaultAssembly().GetTypes()
+                    .Single(x => typeof(ILegacyApiAdapterFactory).IsAssignableFrom(x) && !x.IsAbstract);
+                var factory = (ILegacyApiAdapterFactory)Activator.CreateInstance(factoryType);
+                adapter = await factory.CreateAsync(_config.Marshal(connector.Version), serverConfigJson, _dispatchSender);
+                if (_registered)
+                {
+                    await adapter.RegisterAsync();
+                }
+            }
+            catch
+            {
+                // A plugin that fails to start is unloaded again; the loaded one stays in place.
+                adapter?.Dispose();
+                loader.Dispose();
+                throw;
             }
 
             var previous = _plugin;

@@ -102,6 +102,17 @@ public class BootstrapClientTests
     }
 
     [Fact]
+    public async Task Transient_server_error_is_retried()
+    {
+        using var server = new StandInManagementServer();
+        server.Server.UnavailableRequests = 1;
+
+        await server.Client.GetConfigurationAsync(CancellationToken.None);
+
+        Assert.Equal(["POST /api/client-1/authorization/token 503", "POST /api/client-1/authorization/token 200"], server.Server.RequestLog.Take(2));
+    }
+
+    [Fact]
     public async Task Missing_package_is_null_when_asked_for_and_an_error_otherwise()
     {
         using var server = new StandInManagementServer(withPackage: false);
