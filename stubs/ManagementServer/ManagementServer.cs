@@ -22,7 +22,8 @@ public sealed class ManagementServer : IDisposable
 
     private static readonly string[] RequiredDeviceParameters = ["pc_name", "endpoint_type", "semver", "os_version", "os_architecture"];
 
-    private readonly HttpListener _listener = new();
+    private HttpListener _listener = new();
+    private readonly bool _freePort;
     private readonly Dictionary<string, string> _clients;
     private readonly ConcurrentDictionary<string, IssuedToken> _tokens = new();
     private readonly ConcurrentDictionary<string, string> _reassigned = new();
@@ -34,13 +35,14 @@ public sealed class ManagementServer : IDisposable
     /// <param name="clients">Registered client ids and their secrets.</param>
     public ManagementServer(int port, string packageDirectory, IDictionary<string, string> clients)
     {
-        Port = port != 0 ? port : FreePort();
+        _freePort = port == 0;
+        Port = _freePort ? FreePort() : port;
         PackageDirectory = packageDirectory;
         _clients = new Dictionary<string, string>(clients);
         _listener.Prefixes.Add(BaseUri.ToString());
     }
 
-    public int Port { get; }
+    public int Port { get; private set; }
 
     public Uri BaseUri => new($"http://127.0.0.1:{Port}/");
 
@@ -73,7 +75,22 @@ public sealed class ManagementServer : IDisposable
 
     public void Start()
     {
-        _listener.Start();
+        // A free port can be taken by another listener between the probe and the start: probe again.
+        for (var attempt = 1; ; attempt++)
+        {
+            try
+            {
+                _listener.Start();
+                break;
+            }
+            catch (HttpListenerException) when (_freePort && attempt < 5)
+            {
+                _listener.Close();
+                Port = FreePort();
+                _listener = new HttpListener();
+                _listener.Prefixes.Add(BaseUri.ToString());
+            }
+        }
         _ = Task.Run(AcceptLoopAsync);
     }
 
