@@ -1,4 +1,5 @@
 using System.Collections.Concurrent;
+using System.IO.Compression;
 using System.Net.Http;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
@@ -118,6 +119,26 @@ public class AgentConnectorTests
 
         Assert.Contains(truncate ? "bytes, expected" : "SHA-256", e.Message);
         Assert.Throws<InvalidOperationException>(() => host.Services.GetRequiredService<IPluginProvider>().Adapter);
+    }
+
+    [Fact]
+    public async Task PluginManager_KeepsTheLoadedPluginWhenTheNewPackageHasNoAdapterFactory()
+    {
+        using var server = new ConnectorServer();
+        using var host = server.BuildHost(server.Configuration(new RecordingDispatchSender()));
+        var manager = host.Services.GetRequiredService<IPluginManager>();
+        var provider = host.Services.GetRequiredService<IPluginProvider>();
+        await manager.UpdateAsync(CancellationToken.None);
+        var first = provider.Adapter;
+        using (var zip = ZipFile.Open(Path.Combine(server.Server.PackageDirectory, "2.0.0.zip"), ZipArchiveMode.Create))
+        {
+            zip.CreateEntryFromFile(typeof(ILegacyApiAdapterFactory).Assembly.Location, "Contract.dll");
+        }
+
+        await Assert.ThrowsAsync<InvalidOperationException>(() => manager.UpdateAsync(CancellationToken.None));
+
+        Assert.Same(first, provider.Adapter);
+        await manager.UnloadAsync(CancellationToken.None);
     }
 
     [Fact]
