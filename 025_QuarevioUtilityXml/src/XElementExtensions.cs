@@ -176,8 +176,8 @@ namespace Quarevio.Utility.Xml
         public static DateTime? ValueDateTime(this XElement el, IFormatProvider? provider = null, DateTimeStyles style = DateTimeStyles.None)
         {
             // XElement.Value is the concatenated text of descendants and is never null, so an
-            // empty element reaches the parser and throws instead of giving null.
-            if (el.Value == null)
+            // empty element is what gives null.
+            if (string.IsNullOrEmpty(el.Value))
                 return null;
 
             return DateTime.Parse(el.Value, provider ?? CultureInfo.InvariantCulture, style);
@@ -185,7 +185,7 @@ namespace Quarevio.Utility.Xml
 
         public static DateTime? ValueDateTimeExact(this XElement el, string format, IFormatProvider? provider = null, DateTimeStyles style = DateTimeStyles.None)
         {
-            if (el.Value == null)
+            if (string.IsNullOrEmpty(el.Value))
                 return null;
             return DateTime.ParseExact(el.Value, format, provider ?? CultureInfo.InvariantCulture, style);
         }
@@ -222,23 +222,22 @@ namespace Quarevio.Utility.Xml
 
         public static T? ValueEnum<T>(this XElement el, bool allowUndefined = false) where T : struct, System.Enum
         {
-            // As in the other Value readers, an empty element is passed on and fails to parse
-            // instead of returning null.
-            if (el.Value == null)
+            // As in the other Value readers, an empty element gives null.
+            if (string.IsNullOrEmpty(el.Value))
                 return null;
             return ConvertXmlEnum<T>(el.Value, allowUndefined);
         }
 
         public static bool? ValueBool(this XElement el)
         {
-            if (el.Value == null)
+            if (string.IsNullOrEmpty(el.Value))
                 return null;
             return ConvertXmlBool(el.Value);
         }
 
         public static Guid? ValueGuid(this XElement el)
         {
-            if (el.Value == null)
+            if (string.IsNullOrEmpty(el.Value))
                 return null;
             return Guid.Parse(el.Value);
         }
@@ -266,7 +265,7 @@ namespace Quarevio.Utility.Xml
         /// </summary>
         private static T? ValueConvert<T>(this XElement el, IFormatProvider? provider = null) where T : struct
         {
-            if (el.Value == null)
+            if (string.IsNullOrEmpty(el.Value))
                 return null;
             // Same conversion as AttributeConvert, applied to the whole element text.
             return (T)Convert.ChangeType(el.Value, typeof(T), provider ?? CultureInfo.InvariantCulture);

@@ -90,13 +90,11 @@ namespace Quarevio.ContentShared.Definitions
 
 		private void HandleMovedFolder(string oldPath, string newPath)
 		{
-			// Prefix match on raw strings, so moving "C:\a" also catches "C:\ab\x". ToList
-			// snapshots the matches so the loop can edit the dictionary.
-			foreach (var (key, hash) in _fileToHash.Where(kv => kv.Key.StartsWith(oldPath)).ToList())
+			// ToList snapshots the matches so the loop can edit the dictionary.
+			foreach (var (key, hash) in _fileToHash.Where(kv => IsInFolder(kv.Key, oldPath)).ToList())
 			{
-				// Replace changes every occurrence of the old path in the key, not only the
-				// leading one.
-				var updatedFileKey = key.Replace(oldPath, newPath);
+				// Only the leading folder path is replaced.
+				var updatedFileKey = newPath + key.Substring(oldPath.Length);
 				_fileToHash.Remove(key);
 				_fileToHash.Add(updatedFileKey, hash);
 				_hashToFile[hash] = updatedFileKey;
@@ -116,11 +114,20 @@ namespace Quarevio.ContentShared.Definitions
 
 		private void HandleDeletedFolder(string folderPath)
 		{
-			foreach (var (key, hash) in _fileToHash.Where(kv => kv.Key.StartsWith(folderPath)).ToList())
+			foreach (var (key, hash) in _fileToHash.Where(kv => IsInFolder(kv.Key, folderPath)).ToList())
 			{
 				_fileToHash.Remove(key);
 				_hashToFile.Remove(hash);
 			}
+		}
+
+		/// <summary>
+		/// The folder must match whole path segments, so "C:\a" takes in "C:\a\x" but not "C:\ab\x".
+		/// </summary>
+		private static bool IsInFolder(string path, string folderPath)
+		{
+			return path.StartsWith(folderPath)
+				&& (path.Length == folderPath.Length || folderPath.EndsWith('/') || folderPath.EndsWith('\\') || path[folderPath.Length] is '/' or '\\');
 		}
 	}
 }

@@ -13,12 +13,12 @@ public static class DateTimeOffsetFormatter
     public static string ToUniversalSimpleDateTimeString(this DateTimeOffset dateTimeOffset, string? format = null)
     {
         var universalDateTimeOffset = dateTimeOffset.ToUniversalTime();
-        return universalDateTimeOffset.ToString(format ?? SimpleDateTimeFormat);
+        return universalDateTimeOffset.ToString(format ?? SimpleDateTimeFormat, System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public static DateTimeOffset ToUniversalSimpleDateTimeOffset(this string dateTimeOffsetString)
     {
         // Reads text in the default format as UTC. Any other format throws FormatException.
-        return DateTimeOffset.ParseExact(dateTimeOffsetString, SimpleDateTimeFormat, null, System.Globalization.DateTimeStyles.AssumeUniversal);
+        return DateTimeOffset.ParseExact(dateTimeOffsetString, SimpleDateTimeFormat, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal);
     }
 }

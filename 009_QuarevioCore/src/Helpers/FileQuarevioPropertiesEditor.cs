@@ -37,9 +37,8 @@ public class FileQuarevioPropertiesEditor
         var props = propertiesString.Split(PropertiesSeparator, StringSplitOptions.RemoveEmptyEntries);
         foreach (var prop in props)
         {
-            var keyValue = prop.Split(PropertiesAssignment);
-            // Each line must hold an '='. Only the text between the first and second '=' is kept
-            // as the value, so a value containing '=' is cut short.
+            var keyValue = prop.Split(PropertiesAssignment, 2);
+            // Each line must hold an '='. The value is everything after the first '='.
             AddProperty(keyValue[0], keyValue[1]);
         }
     }
@@ -67,9 +66,8 @@ public class FileQuarevioPropertiesEditor
         var lastCharLength = 1;
 
         var props = restString.Substring(propertiesIndex + QuarevioHeader.Length + lastCharLength);
-        // This counts characters, not bytes. Save seeks back by it, so it only lands on the header
-        // when the block is single-byte text.
-        _headerIndexFromEnd = props.Length + QuarevioHeader.Length + lastCharLength;
+        // Counted in bytes, as Save seeks back by it to land on the header.
+        _headerIndexFromEnd = Encoding.UTF8.GetByteCount(props) + QuarevioHeader.Length + lastCharLength;
         return props;
     }
 

@@ -105,9 +105,9 @@ public static class LicenseCapabilityHelper
     public static bool IsReportTimeRangeAllowed(DateTimeOffset start, DateTimeOffset end, ProductLicenseType licenseType)
     {
         var allowedRange = GetReportRangeDays(licenseType);
-        // Days counts whole days only, so a span of 32 days and 23 hours still passes a 32-day
-        // limit; a negative span always passes.
-        return (end - start).Days <= allowedRange;
+        // The whole span counts, so 32 days and 23 hours exceed a 32-day limit; a negative span
+        // always passes.
+        return (end - start).TotalDays <= allowedRange;
     }
 
     public static bool IsCustomSharedLayoutsEnabled(ProductLicenseType licenseType)

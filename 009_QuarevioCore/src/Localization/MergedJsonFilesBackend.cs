@@ -75,7 +75,7 @@ public class MergedJsonFilesBackend : ITranslationBackend
                     // A JSON null value has no Value and would throw here; arrays are skipped
                     // because only objects and values are matched.
                     builder.AddTranslation(key, value.Value!.ToString()!);
-                    var lowerKey = key.ToLower();
+                    var lowerKey = key.ToLowerInvariant();
                     if (lowerKey != key)
                     {
                         // The lower-case duplicate lets lookups that lower-case their key, as

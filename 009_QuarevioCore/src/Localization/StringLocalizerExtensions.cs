@@ -10,11 +10,11 @@ public static class StringLocalizerExtensions
     public static LocalizedString GetEnumString<TEnum>(this IStringLocalizer stringLocalizer, TEnum enumValue)
     {
         var key = typeof(TEnum).Name + "." + Enum.GetName(typeof(TEnum), enumValue!);
-        return stringLocalizer.GetString(key.ToLower());
+        return stringLocalizer.GetString(key.ToLowerInvariant());
     }
 
     public static string GetStringValue(this IStringLocalizer stringLocalizer, string key)
     {
-        return stringLocalizer.GetString(key.ToLower()).Value;
+        return stringLocalizer.GetString(key.ToLowerInvariant()).Value;
     }
 }

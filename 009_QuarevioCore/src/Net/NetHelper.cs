@@ -39,10 +39,10 @@ public static class NetHelper
         int currentPort = startPort;
         while (IsPortInUse(currentPort))
         {
-            if (currentPort == startPort)
+            if (currentPort == startPort && currentPort * 10 <= IPEndPoint.MaxPort)
             {
                 // Example: 5000 busy, then 50000 busy, returns 50001. Above 6553 the product
-                // passes 65535 and TcpListener throws ArgumentOutOfRangeException.
+                // would pass 65535, so the port is raised by 1 instead.
                 currentPort *= 10;
             }
             else

@@ -85,7 +85,7 @@ public static class UriExtensions
 
     public static List<T> GetQueryEnumValues<T>(this Uri uri, string key) where T : struct, Enum
     {
-        return GetQueryValues(uri, key)
+        return (GetQueryValues(uri, key) ?? Array.Empty<string>())
             .Select(value => (isValid: Enum.TryParse(value, out T enumValue) && Enum.IsDefined(typeof(T), enumValue), enumValue))
             .Where(enumValue => enumValue.isValid)
             .Select(enumValue => enumValue.enumValue)

@@ -48,10 +48,9 @@ public abstract class TimerService : BackgroundService
                 {
                     await ExecuteAsync(scope.ServiceProvider, executionCount, stoppingToken);
                 }
-                catch (OperationCanceledException)
+                catch (OperationCanceledException) when (stoppingToken.IsCancellationRequested)
                 {
-                    // Any OperationCanceledException ends the loop, including one not raised by
-                    // stoppingToken.
+                    // Only a stop ends the loop; any other cancellation is a failed run.
                     break;
                 }
                 catch (Exception e)

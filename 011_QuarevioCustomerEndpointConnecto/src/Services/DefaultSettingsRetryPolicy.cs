@@ -41,7 +41,7 @@ public class DefaultSettingsRetryPolicy<T> : ISettingsRetryPolicy<T> where T : B
 
                     // Same missing key as last time grows the backoff; a different key restarts it
                     // at 1.
-                    if ((lastMissingCacheKey as string ?? string.Empty) == missingCacheKey)
+                    if ((lastMissingCacheKey as string) == (missingCacheKey ?? string.Empty))
                     {
                         retryAttempt++;
                     }
@@ -50,7 +50,7 @@ public class DefaultSettingsRetryPolicy<T> : ISettingsRetryPolicy<T> where T : B
                         retryAttempt = 1;
                     }
 
-                    context["MissingCacheKey"] = missingCacheKey;
+                    context["MissingCacheKey"] = missingCacheKey ?? string.Empty;
                     context["RetryAttempt"] = retryAttempt;
 
                     // Jitter spreads retries from many agents across 80% to 120% of the base

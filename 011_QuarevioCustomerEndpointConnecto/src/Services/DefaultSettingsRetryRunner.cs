@@ -94,7 +94,7 @@ public class DefaultSettingsRetryRunner<T> : ISettingsRetryRunner<T> where T : B
 
             // The attempt counter restarts when the missing key changes, so the backoff grows only
             // while the same key stays missing.
-            if (previousMissingCacheKey != response.MissingCacheKey)
+            if (previousMissingCacheKey != (response.MissingCacheKey ?? string.Empty))
             {
                 attemptForCurrentKey = 1;
             }

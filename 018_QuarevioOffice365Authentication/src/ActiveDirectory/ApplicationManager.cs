@@ -57,7 +57,7 @@ namespace Quarevio.Office365.ActiveDirectory.Utility
             {
                 throw new InsufficientPrivilegesAuthenticationException(ex);
             }
-            catch (ServiceException ex) when (AuthenticationException.ParseMicrosoftGraphErrorCode(ex) == "access_denied")
+            catch (ServiceException ex) when (AuthenticationException.ParseMicrosoftGraphErrorCode(ex) is "access_denied" or "authentication_canceled")
             {
                 throw new CanceledAuthenticationException("Authentication has been canceled during application creation", ex);
             }
@@ -144,7 +144,7 @@ namespace Quarevio.Office365.ActiveDirectory.Utility
             {
                 throw new InsufficientPrivilegesAuthenticationException(ex);
             }
-            catch (ServiceException ex) when (AuthenticationException.ParseMicrosoftGraphErrorCode(ex) == "access_denied")
+            catch (ServiceException ex) when (AuthenticationException.ParseMicrosoftGraphErrorCode(ex) is "access_denied" or "authentication_canceled")
             {
                 throw new CanceledAuthenticationException("Authentication has been canceled during application permissions update", ex);
             }
@@ -175,7 +175,7 @@ namespace Quarevio.Office365.ActiveDirectory.Utility
             {
                 throw new InsufficientPrivilegesAuthenticationException(ex);
             }
-            catch (ServiceException ex) when (AuthenticationException.ParseMicrosoftGraphErrorCode(ex) == "access_denied")
+            catch (ServiceException ex) when (AuthenticationException.ParseMicrosoftGraphErrorCode(ex) is "access_denied" or "authentication_canceled")
             {
                 throw new CanceledAuthenticationException("Authentication has been canceled during application deletion", ex);
             }

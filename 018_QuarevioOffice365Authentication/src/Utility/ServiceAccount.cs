@@ -144,7 +144,7 @@ namespace Quarevio.Office365.Authentication.Utility
             {
                 throw new InsufficientPrivilegesAuthenticationException(ex);
             }
-            catch (ServiceException ex) when (AuthenticationException.ParseMicrosoftGraphErrorCode(ex) == "access_denied")
+            catch (ServiceException ex) when (AuthenticationException.ParseMicrosoftGraphErrorCode(ex) is "access_denied" or "authentication_canceled")
             {
                 throw new CanceledAuthenticationException("Authentication has been canceled during tenant information gathering", ex);
             }
@@ -182,7 +182,7 @@ namespace Quarevio.Office365.Authentication.Utility
             {
                 throw new InsufficientPrivilegesAuthenticationException(ex);
             }
-            catch (ServiceException ex) when (AuthenticationException.ParseMicrosoftGraphErrorCode(ex) == "access_denied")
+            catch (ServiceException ex) when (AuthenticationException.ParseMicrosoftGraphErrorCode(ex) is "access_denied" or "authentication_canceled")
             {
                 throw new CanceledAuthenticationException("Authentication has been canceled during tenant information gathering", ex);
             }

@@ -57,7 +57,7 @@ namespace Quarevio.Office365.Authentication.Utility
             {
                 throw new InsufficientPrivilegesAuthenticationException(ex);
             }
-            catch (ServiceException ex) when (AuthenticationException.ParseMicrosoftGraphErrorCode(ex) == "access_denied")
+            catch (ServiceException ex) when (AuthenticationException.ParseMicrosoftGraphErrorCode(ex) is "access_denied" or "authentication_canceled")
             {
                 throw new CanceledAuthenticationException("Authentication has been canceled during tenant information gathering", ex);
             }
@@ -95,7 +95,7 @@ namespace Quarevio.Office365.Authentication.Utility
             {
                 throw new InsufficientPrivilegesAuthenticationException(ex);
             }
-            catch (ServiceException ex) when (AuthenticationException.ParseMicrosoftGraphErrorCode(ex) == "authentication_canceled")
+            catch (ServiceException ex) when (AuthenticationException.ParseMicrosoftGraphErrorCode(ex) is "access_denied" or "authentication_canceled")
             {
                 throw new CanceledAuthenticationException("Authentication has been canceled during getting verified domains from tenant", ex);
             }

@@ -103,6 +103,32 @@ public class SettingsRetryTests
     }
 
     [Fact]
+    public async Task Runner_and_policy_grow_the_backoff_while_a_null_key_stays_missing()
+    {
+        var runnerAttempts = new List<SettingsAttempt>();
+        var policyCalls = new List<long>();
+        var stopwatch = Stopwatch.StartNew();
+
+        await Task.WhenAll(
+            new DefaultSettingsRetryRunner<BaseSettingsModel>(NullLogger<DefaultSettingsRetryRunner<BaseSettingsModel>>.Instance).ExecuteAsync((attempt, _) =>
+            {
+                runnerAttempts.Add(attempt);
+                return Task.FromResult(runnerAttempts.Count < 3 ? new SettingsResponseModel<BaseSettingsModel>(null, null) : Ready());
+            }, CancellationToken.None),
+            new DefaultSettingsRetryPolicy<BaseSettingsModel>(NullLogger<DefaultSettingsRetryPolicy<BaseSettingsModel>>.Instance).Build().ExecuteAsync(_ =>
+            {
+                policyCalls.Add(stopwatch.ElapsedMilliseconds);
+                return Task.FromResult(policyCalls.Count < 3 ? new SettingsResponseModel<BaseSettingsModel>(null, null) : Ready());
+            }, CancellationToken.None));
+
+        // 2 s then 4 s, each with 0.8-1.2 jitter.
+        Assert.InRange(runnerAttempts[1].TotalWaitMilliseconds, 1600, 2400);
+        Assert.InRange(runnerAttempts[2].TotalWaitMilliseconds - runnerAttempts[1].TotalWaitMilliseconds, 3200, 4800);
+        Assert.InRange(policyCalls[1] - policyCalls[0], 1600, 2600);
+        Assert.InRange(policyCalls[2] - policyCalls[1], 3200, 5000);
+    }
+
+    [Fact]
     public async Task No_retry_runner_and_policy_give_the_first_answer()
     {
         var attempts = new List<SettingsAttempt>();

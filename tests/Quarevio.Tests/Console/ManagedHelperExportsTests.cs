@@ -112,6 +112,11 @@ public unsafe class ManagedHelperExportsTests
 
         Assert.Equal((M365Result.UserCancelRequest, null, null, null), canceled);
         Assert.Equal(M365Result.Ok, TenantInformation(App, "").Result);
+
+        // Closing the sign-in window cancels too.
+        _f.StandIn.Identity.CloseBrowser = true;
+        Assert.Equal((M365Result.UserCancelRequest, null, null, null), CreateCheckApplication(App, "", "contoso.com", 1, 0, 0, 0, 0));
+        _f.StandIn.Identity.CloseBrowser = false;
     }
 
     [Fact]

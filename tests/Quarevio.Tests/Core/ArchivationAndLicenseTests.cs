@@ -71,8 +71,8 @@ public class ArchivationAndLicenseTests
         Assert.True(LicenseCapabilityHelper.IsReportsWithinLimit(20, true, ProductLicenseType.FullNA, 50));
         Assert.False(LicenseCapabilityHelper.IsReportFrequencyAllowed(ReportFrequency.Monthly, ProductLicenseType.Standard));
         Assert.True(LicenseCapabilityHelper.IsReportFrequencyAllowed(ReportFrequency.Weekly, ProductLicenseType.Standard));
-        Assert.True(LicenseCapabilityHelper.IsReportTimeRangeAllowed(D(2024, 1, 1), D(2024, 2, 2, 23), ProductLicenseType.Standard));
-        Assert.False(LicenseCapabilityHelper.IsReportTimeRangeAllowed(D(2024, 1, 1), D(2024, 2, 3), ProductLicenseType.Standard));
+        Assert.True(LicenseCapabilityHelper.IsReportTimeRangeAllowed(D(2024, 1, 1), D(2024, 2, 2), ProductLicenseType.Standard));
+        Assert.False(LicenseCapabilityHelper.IsReportTimeRangeAllowed(D(2024, 1, 1), D(2024, 2, 2, 23), ProductLicenseType.Standard));
         Assert.Throws<ArgumentException>(() => LicenseCapabilityHelper.GetReportRangeDays((ProductLicenseType)99));
     }
 }

@@ -40,6 +40,8 @@ public class CultureTests
             Assert.True(localizer["missing.key"].ResourceNotFound);
         });
         Assert.Equal("Hello", CultureWrapper.Execute(new CultureInfo("en-GB"), () => localizer.GetStringValue("greeting.hello")));
+        // Turkish lacks the key, so it comes from the en-US tree, built under another culture.
+        Assert.Equal("Info", CultureWrapper.Execute(new CultureInfo("tr-TR"), () => localizer.GetStringValue("Menu.Info")));
     }
 
     [Fact]
@@ -101,9 +103,9 @@ public class CultureTests
     public void Dates_are_written_and_read_in_utc()
     {
         var moment = new DateTimeOffset(2024, 3, 1, 10, 30, 0, TimeSpan.FromHours(2));
-        var text = moment.ToUniversalSimpleDateTimeString();
+        var text = CultureWrapper.Execute(new CultureInfo("fi-FI"), () => moment.ToUniversalSimpleDateTimeString());
         Assert.Equal("2024-03-01 08:30:00", text);
-        Assert.Equal(moment, text.ToUniversalSimpleDateTimeOffset());
+        Assert.Equal(moment, CultureWrapper.Execute(new CultureInfo("th-TH"), () => text.ToUniversalSimpleDateTimeOffset()));
         Assert.Throws<FormatException>(() => "01.03.2024".ToUniversalSimpleDateTimeOffset());
     }
 }

@@ -58,14 +58,16 @@ public class FileHelperTests
         var editor = new FileQuarevioPropertiesEditor(temp.FilePath);
         editor.AddProperty("tenant", "12345");
         editor.AddProperty("server", "https://127.0.0.1:5001");
+        editor.AddProperty("city", "Zürich");
+        editor.AddProperty("sig", "c2lnbmVk==");
         editor.Save();
-        Assert.Equal("MZ-binary-content\n[QuarevioProperties]\ntenant=12345\nserver=https://127.0.0.1:5001", File.ReadAllText(temp.FilePath));
+        Assert.Equal("MZ-binary-content\n[QuarevioProperties]\ntenant=12345\nserver=https://127.0.0.1:5001\ncity=Zürich\nsig=c2lnbmVk==", File.ReadAllText(temp.FilePath));
 
         var reloaded = new FileQuarevioPropertiesEditor(temp.FilePath);
-        Assert.Equal("[QuarevioProperties]\ntenant=12345\nserver=https://127.0.0.1:5001", reloaded.ToString());
+        Assert.Equal("[QuarevioProperties]\ntenant=12345\nserver=https://127.0.0.1:5001\ncity=Zürich\nsig=c2lnbmVk==", reloaded.ToString());
         reloaded.AddProperty("tenant", "7");
         reloaded.Save();
 
-        Assert.Equal("MZ-binary-content\n[QuarevioProperties]\ntenant=7\nserver=https://127.0.0.1:5001", File.ReadAllText(temp.FilePath));
+        Assert.Equal("MZ-binary-content\n[QuarevioProperties]\ntenant=7\nserver=https://127.0.0.1:5001\ncity=Zürich\nsig=c2lnbmVk==", File.ReadAllText(temp.FilePath));
     }
 }

@@ -71,19 +71,23 @@ public class HelperTests
     [Fact]
     public void Free_port_is_found_past_a_busy_one()
     {
-        // A busy start port is multiplied by ten, so it must be one whose tenfold is still a port.
+        // A busy start port is multiplied by ten while its tenfold is still a port, else raised by one.
         var listener = Enumerable.Range(5100, 1400).Select(TryListen).First(l => l != null);
+        var high = Enumerable.Range(40000, 1000).Select(TryListen).First(l => l != null);
         var busy = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+        var busyHigh = ((System.Net.IPEndPoint)high.LocalEndpoint).Port;
         try
         {
             Assert.True(NetHelper.IsPortInUse(busy));
             var free = NetHelper.GetAvailablePort(busy);
             Assert.True(free >= busy * 10);
             Assert.False(NetHelper.IsPortInUse(free));
+            Assert.InRange(NetHelper.GetAvailablePort(busyHigh), busyHigh + 1, busyHigh + 1000);
         }
         finally
         {
             listener.Stop();
+            high.Stop();
         }
     }
 

@@ -95,16 +95,16 @@ public class TimerServiceTests
     }
 
     [Fact]
-    public async Task Waits_the_start_delay_then_the_rate_and_stops_on_cancellation_from_the_iteration()
+    public async Task Waits_the_start_delay_then_the_rate_and_goes_on_after_a_cancellation_not_raised_by_the_stop()
     {
-        var (service, probe, _) = Build(true, count => count == 2 ? new OperationCanceledException() : null);
+        var (service, probe, log) = Build(true, count => count == 0 ? new TaskCanceledException("request timed out") : null);
 
         await service.StartAsync(CancellationToken.None);
         await probe.Done.Task.WaitAsync(TimeSpan.FromSeconds(10));
-        await Task.Delay(100);
         await service.StopAsync(CancellationToken.None);
 
-        Assert.Equal(new[] { 0, 1, 2 }, probe.Counts);
-        Assert.Equal(new[] { TimeSpan.FromMilliseconds(1), TimeSpan.FromMilliseconds(5), TimeSpan.FromMilliseconds(5) }, probe.Delays);
+        Assert.Equal(new[] { 0, 1, 2 }, probe.Counts.Take(3));
+        Assert.Equal(new[] { TimeSpan.FromMilliseconds(1), TimeSpan.FromMilliseconds(5), TimeSpan.FromMilliseconds(5) }, probe.Delays.Take(3));
+        Assert.Contains(log, l => l.StartsWith("Error|") && l.Contains("request timed out"));
     }
 }

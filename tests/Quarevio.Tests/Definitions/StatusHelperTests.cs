@@ -65,6 +65,7 @@ public class StatusHelperTests
 
     [Theory]
     [InlineData(OperatingSystemVersion.OsWindowsServer2025, true)]
+    [InlineData(OperatingSystemVersion.OsMacMojave, false)]
     [InlineData(OperatingSystemVersion.OsMacCatalina, false)]
     [InlineData(OperatingSystemVersion.OsMacTahoe, false)]
     public void OperatingSystemVersion_IsWindowsOrMac(OperatingSystemVersion version, bool windows)

@@ -28,14 +28,17 @@ public class ContentSharedTests
         var cache = new CrossEndpointSxRequestCache();
         cache.RegisterRequest(@"C:\docs\a.txt", "h1");
         cache.RegisterRequest(@"C:\docs\sub\b.txt", "h2");
-        cache.RegisterRequest(@"C:\other\c.txt", "h3");
+        cache.RegisterRequest(@"C:\docs2\c.txt", "h3");
+        cache.RegisterRequest("/data/proj/data/proj/d.txt", "h4");
 
         cache.HandleMoved(@"C:\docs", @"D:\moved", true);
+        cache.HandleMoved("/data/proj", "/srv/proj", true);
 
         Assert.True(cache.TryPopRequest("h1", out var a));
         Assert.True(cache.TryPopRequest("h2", out var b));
         Assert.True(cache.TryPopRequest("h3", out var c));
-        Assert.Equal((@"D:\moved\a.txt", @"D:\moved\sub\b.txt", @"C:\other\c.txt"), (a, b, c));
+        Assert.True(cache.TryPopRequest("h4", out var d));
+        Assert.Equal((@"D:\moved\a.txt", @"D:\moved\sub\b.txt", @"C:\docs2\c.txt", "/srv/proj/data/proj/d.txt"), (a, b, c, d));
     }
 
     [Theory]
@@ -43,6 +46,7 @@ public class ContentSharedTests
     [InlineData(@"C:\docs", true, false, false)]
     [InlineData(@"C:\docs\zzz.txt", false, true, true)]
     [InlineData(@"C:\other", true, true, true)]
+    [InlineData(@"C:\doc", true, true, true)]
     public void RequestCache_DeletedPathDropsItsRequests(string deleted, bool isFolder, bool aKept, bool bKept)
     {
         var cache = new CrossEndpointSxRequestCache();

@@ -32,8 +32,8 @@ public class UtilityExtensionsTests
         Assert.Equal(new DateTime(2024, 3, 5, 14, 45, 9, 123), time.ChangeMinutes(45));
         Assert.Equal(new DateTime(2024, 3, 5, 2, 7, 9, 123), time.ChangeHours(2));
         Assert.Equal(DateTimeKind.Utc, time.ChangeHours(2).Kind);
-        Assert.Equal(new DateTime(2024, 3, 20), time.ChangeDay(20));
-        Assert.Equal(DateTimeKind.Unspecified, time.ChangeDay(20).Kind);
+        Assert.Equal(new DateTime(2024, 3, 20, 14, 7, 9, 123), time.ChangeDay(20));
+        Assert.Equal(DateTimeKind.Utc, time.ChangeDay(20).Kind);
         Assert.Equal(new DateTime(2024, 3, 5), time.ToDayStart());
         Assert.Equal(new DateTime(2024, 3, 5, 23, 59, 59, 990), time.ToDayEnd());
         Assert.Equal(20240305140709, time.ToLongDateTime());

@@ -104,7 +104,8 @@ public class XmlExtensionsTests
         Assert.Equal(true, new XElement("e", "1").ValueBool());
         Assert.Equal(2.25m, new XElement("e", "2.25").ValueDecimal(null));
         Assert.Equal(new DateTime(2024, 1, 31, 23, 59, 59), new XElement("e", "20240131235959").ValueDateTimeLong());
-        Assert.Throws<FormatException>(() => new XElement("e").ValueInt());
+        Assert.Null(new XElement("e").ValueInt());
+        Assert.Null(new XElement("e").ValueDateTime());
     }
 
     [Fact]

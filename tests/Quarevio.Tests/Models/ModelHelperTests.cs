@@ -63,6 +63,8 @@ public class ModelHelperTests
         Assert.Equal(NetFrameworkType.Net8_0, parsed.NetVersion);
         Assert.True(DependencyLinksQuery.TryParse(Query("types=WebDetector"), out var old));
         Assert.Equal(NetFrameworkType.Net5_0, old!.NetVersion);
+        Assert.True(DependencyLinksQuery.TryParse(Query("netVersion=Net8_0"), out var noTypes));
+        Assert.Empty(noTypes!.Types);
 
         Assert.True(InstallerLinkQuery.TryParse(Query("type=Agent&platform=Win32&version=1.0.0"), out var installer));
         Assert.Equal((EndpointType.Agent, OperatingSystemPlatform.Windows, "1.0.0"), (installer!.Type, installer.Platform, installer.Version));

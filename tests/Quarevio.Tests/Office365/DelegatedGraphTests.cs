@@ -61,13 +61,13 @@ public class DelegatedGraphTests
     [Fact]
     public async Task TenantDetails_CanceledSignIn()
     {
-        // Declining consent (access_denied) cancels the tenant details; closing the window cancels the domains.
+        // Declining consent (access_denied) cancels the domains; closing the window cancels the tenant details.
         _f.StandIn.Identity.CancelSignIn = true;
-        await Assert.ThrowsAsync<CanceledAuthenticationException>(() => TenantDetails.TenantDisplayAsync(NewProvider()));
+        await Assert.ThrowsAsync<CanceledAuthenticationException>(() => TenantDetails.TenantVerifiedDomains(NewProvider()));
 
         _f.Reset();
         _f.StandIn.Identity.CloseBrowser = true;
-        await Assert.ThrowsAsync<CanceledAuthenticationException>(() => TenantDetails.TenantVerifiedDomains(NewProvider()));
+        await Assert.ThrowsAsync<CanceledAuthenticationException>(() => TenantDetails.TenantDisplayAsync(NewProvider()));
     }
 
     [Fact]

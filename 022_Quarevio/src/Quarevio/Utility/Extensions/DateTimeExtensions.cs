@@ -38,12 +38,11 @@ namespace Quarevio.Utility.Extensions
         }
 
         /// <summary>
-        /// Builds the result from year, month and day only, so the time becomes midnight and Kind
-        /// becomes Unspecified.
+        /// Keeps the time of day and the Kind, as the other Change methods do.
         /// </summary>
         public static DateTime ChangeDay(this DateTime dateTime, int day)
         {
-            return new DateTime(dateTime.Year, dateTime.Month, day);
+            return new DateTime(dateTime.Year, dateTime.Month, day, 0, 0, 0, dateTime.Kind).Add(dateTime.TimeOfDay);
         }
 
         public static DateTime ToDayStart(this DateTime dateTime)
