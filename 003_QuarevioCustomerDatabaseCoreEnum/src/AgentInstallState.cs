@@ -61,10 +61,6 @@ namespace Quarevio.Customer.Database.Core.Enums
         /// </summary>
         WaitOther = PartialFinished + 1,
         /// <summary>
-        /// The last active state (see AgentInstallStateExtensions.IsActive).
-        /// </summary>
-        Enrolled = WaitOther + 1,
-        /// <summary>
         /// Another install process has been prioritized.
         /// </summary>
         Overriden = 100,

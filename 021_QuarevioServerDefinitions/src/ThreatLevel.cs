@@ -5,7 +5,6 @@ namespace Quarevio.Server.Definitions
     /// </summary>
     public enum ThreatLevel
     {
-        Informational = 0,
         Low = 1,
         Medium = 2,
         High = 3

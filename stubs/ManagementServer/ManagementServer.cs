@@ -333,7 +333,6 @@ public sealed class ManagementServer : IDisposable
         {
             ClientId = clientId,
             Device = token.Device,
-            LogProcessing = new { MaxBatchTotalSize = 1024 * 1024, MaxBatchLogCount = 500 },
         });
         var eTag = $"\"{Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(body)))[..16]}\"";
         response.AddHeader("ETag", eTag);

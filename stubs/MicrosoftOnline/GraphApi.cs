@@ -1,6 +1,6 @@
 // Stand-in for Microsoft Graph v1.0 (graph.microsoft.com) over the in-memory tenant: organization, domains, users,
-// applications (addPassword/removePassword), service principals and their app role assignments, delegated permission
-// grants, directory role templates, directory roles and their members. Bearer tokens are checked (signature, expiry,
+// applications (addPassword), service principals and their app role assignments, delegated permission grants,
+// directory role templates, directory roles and adding their members. Bearer tokens are checked (signature, expiry,
 // audience, tenant) and each call needs the application role or delegated scope Graph asks for it; a delegated write
 // also needs the signed-in user to be an administrator.
 using System.Text.Json.Nodes;
@@ -34,17 +34,13 @@ public sealed class GraphApi(Tenant tenant, IdentityPlatform identity)
             var write = !HttpMethods.IsGet(method);
             var text = await new StreamReader(ctx.Request.Body).ReadToEndAsync();
             var body = text.Length > 0 ? JsonNode.Parse(text) as JsonObject : null;
-            var key = Regex.Match(s.ElementAtOrDefault(0) ?? "", @"^(\w+)\((\w+)='((?:[^']|'')*)'\)$");
-            var collection = key.Success ? key.Groups[1].Value : s.ElementAtOrDefault(0) ?? "";
+            var collection = s.ElementAtOrDefault(0) ?? "";
             if (!Areas.ContainsKey(collection)) throw new GraphError(400, "BadRequest", $"Resource not found for the segment '{collection}'.");
-            var sub = s.ElementAtOrDefault(key.Success ? 1 : 2);
-            Authorize(ctx, sub is "appRoleAssignments" or "appRoleAssignedTo" ? sub.Replace("AssignedTo", "Assignments") : collection, write);
+            var sub = s.ElementAtOrDefault(2);
+            Authorize(ctx, sub is "appRoleAssignments" ? sub : collection, write);
 
-            string id = key.Success
-                ? (string)(tenant.Find(collection, key.Groups[2].Value, key.Groups[3].Value.Replace("''", "'"))
-                           ?? throw new GraphError(404, "Request_ResourceNotFound", $"Resource with {key.Groups[2].Value} '{key.Groups[3].Value}' does not exist."))["id"]
-                : s.ElementAtOrDefault(1);
-            var rest = s.Skip(key.Success ? 1 : 2).ToArray();
+            string id = s.ElementAtOrDefault(1);
+            var rest = s.Skip(2).ToArray();
 
             if (collection.Equals("organization", StringComparison.OrdinalIgnoreCase) && !write)
             {
@@ -94,28 +90,14 @@ public sealed class GraphApi(Tenant tenant, IdentityPlatform identity)
         {
             await IdentityPlatform.Json(ctx, 200, tenant.AddPassword(id, body?["passwordCredential"] as JsonObject));
         }
-        else if (c == "applications" && path == "removePassword" && method == "POST")
-        {
-            tenant.RemovePassword(id, (string)body?["keyId"]);
-            ctx.Response.StatusCode = 204;
-        }
-        else if (c == "directoryroles" && path == "members" && method == "GET")
-        {
-            await IdentityPlatform.Json(ctx, 200, Page(tenant.Members(id)));
-        }
         else if (c == "directoryroles" && path == "members/$ref" && method == "POST")
         {
             tenant.AddMember(id, ((string)body?["@odata.id"] ?? "").Split('/').Last());
             ctx.Response.StatusCode = 204;
         }
-        else if (c == "directoryroles" && rest.Length == 3 && rest[0] == "members" && rest[2] == "$ref" && method == "DELETE")
+        else if (c == "serviceprincipals" && rest[0] is "appRoleAssignments")
         {
-            tenant.RemoveMember(id, rest[1]);
-            ctx.Response.StatusCode = 204;
-        }
-        else if (c == "serviceprincipals" && rest[0] is "appRoleAssignments" or "appRoleAssignedTo")
-        {
-            var side = rest[0] == "appRoleAssignments" ? "principalId" : "resourceId";
+            var side = "principalId";
             tenant.Get("servicePrincipals", id);
             switch (rest.Length, method)
             {
@@ -180,20 +162,18 @@ public sealed class GraphApi(Tenant tenant, IdentityPlatform identity)
         }).ToArray())
     };
 
-    /// <summary>Applies a $filter made of "prop eq 'value'" and "startswith(prop,'value')" clauses joined by "and".</summary>
+    /// <summary>Applies a $filter made of "prop eq 'value'" clauses joined by "and".</summary>
     private static IEnumerable<JsonObject> Filter(IEnumerable<JsonObject> items, string filter)
     {
         if (string.IsNullOrWhiteSpace(filter)) return items;
         foreach (var clause in Regex.Split(filter, @"\s+and\s+", RegexOptions.IgnoreCase))
         {
             var eq = Regex.Match(clause, @"^\s*(\w+)\s+eq\s+(?:'((?:[^']|'')*)'|([\w.-]+))\s*$", RegexOptions.IgnoreCase);
-            var sw = Regex.Match(clause, @"^\s*startswith\(\s*(\w+)\s*,\s*'((?:[^']|'')*)'\s*\)\s*$", RegexOptions.IgnoreCase);
-            if (!eq.Success && !sw.Success) throw new GraphError(400, "Request_UnsupportedQuery", $"Unsupported or invalid query filter clause specified: '{clause}'.");
-            var m = eq.Success ? eq : sw;
-            var property = m.Groups[1].Value;
-            var value = (m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value).Replace("''", "'");
+            if (!eq.Success) throw new GraphError(400, "Request_UnsupportedQuery", $"Unsupported or invalid query filter clause specified: '{clause}'.");
+            var property = eq.Groups[1].Value;
+            var value = (eq.Groups[2].Success ? eq.Groups[2].Value : eq.Groups[3].Value).Replace("''", "'");
             items = items.Where(o => o.FirstOrDefault(p => p.Key.Equals(property, StringComparison.OrdinalIgnoreCase)).Value?.ToString() is { } v
-                                     && (eq.Success ? v.Equals(value, StringComparison.OrdinalIgnoreCase) : v.StartsWith(value, StringComparison.OrdinalIgnoreCase))).ToList();
+                                     && v.Equals(value, StringComparison.OrdinalIgnoreCase)).ToList();
         }
         return items;
     }

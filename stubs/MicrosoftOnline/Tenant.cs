@@ -208,24 +208,6 @@ public sealed class Tenant
         }
     }
 
-    public void RemoveMember(string roleId, string objectId)
-    {
-        lock (SyncRoot)
-        {
-            var members = (JsonArray)Get("directoryRoles", roleId)["_members"];
-            var member = members.FirstOrDefault(m => (string)m == objectId) ?? throw new GraphError(404, "Request_ResourceNotFound", $"Member '{objectId}' is not in the role.");
-            members.Remove(member);
-        }
-    }
-
-    public IEnumerable<JsonObject> Members(string roleId)
-    {
-        lock (SyncRoot)
-        {
-            return ((JsonArray)Get("directoryRoles", roleId)["_members"]).Select(m => Find("users", "id", (string)m) ?? Find("servicePrincipals", "id", (string)m)).ToList();
-        }
-    }
-
     /// <summary>Whether the object holds the activated directory role made from the template.</summary>
     public bool HasRole(string objectId, string roleTemplateId)
     {
@@ -254,19 +236,6 @@ public sealed class Tenant
             ((JsonObject)app["_secrets"])[(string)credential["keyId"]] = secret;
             credential["secretText"] = secret;
             return credential;
-        }
-    }
-
-    public void RemovePassword(string applicationId, string keyId)
-    {
-        lock (SyncRoot)
-        {
-            var app = Get("applications", applicationId);
-            var credentials = (JsonArray)app["passwordCredentials"];
-            var credential = credentials.FirstOrDefault(c => string.Equals((string)c["keyId"], keyId, StringComparison.OrdinalIgnoreCase))
-                             ?? throw BadRequest($"No password credential found with keyId {keyId}.");
-            credentials.Remove(credential);
-            ((JsonObject)app["_secrets"]).Remove(keyId);
         }
     }
 

@@ -1,4 +1,3 @@
-using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging.Abstractions;
 using Quarevio.Customer.Endpoint.Connector.Core.Authorization;
 
@@ -25,21 +24,6 @@ public class IdentityReassignmentTests
     {
         public Task<string> RetrieveTokenAsync(CancellationToken cancellationToken) => throw new IdentityReassignedException(newIdentity);
         public Task ResetTokenAsync() => Task.CompletedTask;
-    }
-
-    [Fact]
-    public async Task Reassignment_from_the_server_reaches_the_host_and_the_caller()
-    {
-        using var server = new StandInManagementServer();
-        server.Server.ReassignDevice("pc-1", "pc-7");
-        var notifier = new Notifier(fail: false);
-        var retriever = new IdentityReassignmentNotifyingTokenRetriever(server.Services.GetRequiredService<ITokenRetriever>(), notifier,
-            NullLogger<IdentityReassignmentNotifyingTokenRetriever>.Instance);
-
-        var e = await Assert.ThrowsAsync<IdentityReassignedException>(() => retriever.RetrieveTokenAsync(CancellationToken.None));
-
-        Assert.Equal("pc-7", e.PcIdentity);
-        Assert.Equal(["pc-7"], notifier.Identities);
     }
 
     [Theory]

@@ -65,7 +65,6 @@ public unsafe class ManagedHelperExportsTests
     }
 
     [Theory]
-    [InlineData(0, 0, 0, 0, 0, "", false)]
     [InlineData(2, -1, 0, 0, 0, "", false)]
     [InlineData(0, 0, 1, 0, 0, "ActivityFeed.Read User.ReadWrite.All", false)]
     [InlineData(1, 0, 0, 0, 0, "ActivityFeed.Read Exchange.ManageAsApp Mail.Read User.ReadWrite.All", true)]

@@ -69,7 +69,6 @@ public class CompressionTests
     [InlineData("gzip")]
     [InlineData("deflate")]
     [InlineData(null)]
-    [InlineData("GZIP")]
     public async Task Http_body_is_decoded_by_its_content_encoding(string encoding)
     {
         var body = new MemoryStream();

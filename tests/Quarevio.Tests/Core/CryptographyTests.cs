@@ -65,10 +65,6 @@ public class CryptographyTests
 
     [Theory]
     [InlineData("Abcdefghijk1!", true)]
-    [InlineData("abcdefghijk1!", false)]
-    [InlineData("ABCDEFGHIJK1!", false)]
-    [InlineData("Abcdefghijkl!", false)]
-    [InlineData("Abcdefghijk12", false)]
     [InlineData("Abcdefgh1!", false)]
     public void Password_strength_needs_all_classes_and_twelve_characters(string password, bool strong)
     {

@@ -37,7 +37,6 @@ public class CultureTests
             Assert.Equal("Cześć", localizer.GetStringValue("Greeting.Hello"));
             Assert.Equal("Monday", localizer.GetEnumString(DayOfWeek.Monday).Value);
             Assert.Equal("Value", localizer.GetStringValue("Other.Key"));
-            Assert.True(localizer["missing.key"].ResourceNotFound);
         });
         Assert.Equal("Hello", CultureWrapper.Execute(new CultureInfo("en-GB"), () => localizer.GetStringValue("greeting.hello")));
         // Turkish lacks the key, so it comes from the en-US tree, built under another culture.

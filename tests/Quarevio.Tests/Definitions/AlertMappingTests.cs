@@ -25,22 +25,8 @@ public class AlertMappingTests
     [Fact]
     public void UnmappedLevelsAndModes_ThrowUnlessNullAllowed()
     {
-        Assert.Throws<InvalidOperationException>(() => ThreatLevel.Informational.ToAlertManagementType());
-        Assert.Null(ThreatLevel.Informational.ToAlertManagementType(allowNull: true));
         Assert.Throws<InvalidOperationException>(() => PolicyMode.LogOnly.ToAlertManagementType());
         Assert.Null(PolicyMode.Disabled.ToAlertManagementType(allowNulls: true));
-    }
-
-    [Fact]
-    public void RiskAndPolicyAlerts_DoNotCollideWithIncidentAlerts()
-    {
-        var mapped = new[] { ThreatLevel.Low, ThreatLevel.Medium, ThreatLevel.High }.Select(l => l.ToAlertManagementType()!.Value)
-            .Concat(new[] { PolicyMode.Block, PolicyMode.Notify, PolicyMode.Override }.Select(m => m.ToAlertManagementType()!.Value))
-            .ToList();
-
-        Assert.Equal(mapped.Count, mapped.Distinct().Count());
-        Assert.DoesNotContain(mapped, a => a.IsIncidentBasedAlertType());
-        Assert.Throws<InvalidOperationException>(() => AlertManagementType.Block.ToMinimalIncidentSeverity());
     }
 
     [Theory]

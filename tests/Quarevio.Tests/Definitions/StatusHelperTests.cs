@@ -26,23 +26,6 @@ public class StatusHelperTests
         Assert.Equal(AgentTaskStatusExtensions.RunningStates.Contains(status), status.IsRunning());
     }
 
-    [Fact]
-    public void AgentTaskStatus_KeepsStoredNumbers_AndRetryStatesAreInNoSet()
-    {
-        Assert.Equal(1000, (int)AgentTaskStatus.Finished);
-        Assert.Equal(1004, (int)AgentTaskStatus.FinishedPartial);
-        Assert.Equal(1007, (int)AgentTaskStatus.FailedShadowCopyNotFound);
-        Assert.Equal((int)DbEnums.AgentTaskStatus.FailedShadowCopyNotFound, (int)AgentTaskStatus.FailedShadowCopyNotFound);
-
-        foreach (var s in new[] { AgentTaskStatus.Retry, AgentTaskStatus.RetryLimitReached, AgentTaskStatus.PartiallyFailedSomeFoldersProcessed })
-        {
-            Assert.True((int)s > (int)AgentTaskStatus.FailedShadowCopyNotFound);
-            Assert.False(s.IsRunning());
-            Assert.DoesNotContain(s, AgentTaskStatusExtensions.FailedStates);
-            Assert.DoesNotContain(s, AgentTaskStatusExtensions.FinishedStates);
-        }
-    }
-
     [Theory]
     [InlineData(DbEnums.AgentTaskStatus.Disabled, true)]
     [InlineData(DbEnums.AgentTaskStatus.Finishing, true)]

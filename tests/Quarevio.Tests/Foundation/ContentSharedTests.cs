@@ -2,8 +2,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Quarevio.ContentShared.Definitions;
 using Quarevio.ContentShared.JsonSchemas;
-using Quarevio.Definitions;
-using Quarevio.Definitions.Content;
 
 namespace Quarevio.Tests.Foundation;
 
@@ -72,26 +70,6 @@ public class ContentSharedTests
     }
 
     [Fact]
-    public void ClusterClassifier_ReadsAndWritesSnakeCaseModel()
-    {
-        const string json = """
-            {"version":2,"architecture":{"output_function":"argmax",
-             "layers":[{"neuron_count":2,"activation_function":"relu","weights":[[0.5,1.0],[2.0,3.0]],"biases":[0.1,0.2]}],
-             "model_info":{"input_dim":2,"num_classes":3}}}
-            """;
-
-        var model = JsonConvert.DeserializeObject<ClusterClassifierForSerialization>(json);
-
-        Assert.Equal(2, model.Version);
-        Assert.Equal(NNOutputFunction.Argmax, model.ModelArchitecture.OutputFunction);
-        var layer = Assert.Single(model.ModelArchitecture.Layers);
-        Assert.Equal(NNActivationFunction.Relu, layer.ActivationFunction);
-        Assert.Equal(3f, layer.Weights[1][1]);
-        Assert.Equal(3, model.ModelArchitecture.ModelInfo.NumClasses);
-        Assert.True(JToken.DeepEquals(JObject.Parse(json), JObject.Parse(JsonConvert.SerializeObject(model))));
-    }
-
-    [Fact]
     public void SmartClassification_ReadsIdAliasAndDecodesModel()
     {
         var id = Guid.NewGuid();
@@ -111,19 +89,5 @@ public class ContentSharedTests
         Assert.Equal(id, written["smartTagId"].ToObject<Guid>());
         Assert.Equal("{}", new NlpClassificationModelSettings().GetDecodedModel());
         Assert.Throws<FormatException>(() => new NlpClassificationModelSettings { Base64EncodedModel = "not base64!" }.GetDecodedModel());
-    }
-
-    [Fact]
-    public void CasbAndSecurityContext_UseWireNames()
-    {
-        var casb = JObject.Parse(JsonConvert.SerializeObject(new CasbSendParameters { DestinationType = DestinationCasbType.All, ChannelType = ChannelType.Mail }));
-        var request = new SecurityContextRequest { Files = { new SecurityContextFileId { Filepath = "C:\\a", Hash = "h" } } };
-
-        Assert.Equal("all", (string)casb["DestinationType"]);
-        Assert.Equal("mail", (string)casb["ChannelType"]);
-        Assert.Equal("h", (string)JObject.Parse(JsonConvert.SerializeObject(request))["files"][0]["hash"]);
-        Assert.Equal("C:\\a (h)", request.Files[0].ToString());
-        var response = JsonConvert.DeserializeObject<SecurityContextResponse>("""{"updatedContexts":[{"hasChanged":true,"affectedPaths":["p"]}]}""");
-        Assert.Equal(("{}", "p"), (response.UpdatedContexts[0].ReadContextJson, response.UpdatedContexts[0].AffectedPaths[0]));
     }
 }

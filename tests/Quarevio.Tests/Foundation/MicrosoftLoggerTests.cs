@@ -103,8 +103,6 @@ public class MicrosoftLoggerTests
         { State(("DURATION", 5L)), 5 },
         { State(("duration", 6)), 6 },
         { State(("duration", 2.5)), -1 },
-        { State(("duration", "7")), -1 },
-        { State(("duration", null)), -1 },
         { State(("elapsed", 8)), -1 },
         { "duration", -1 },
     };

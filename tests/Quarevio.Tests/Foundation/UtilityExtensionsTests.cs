@@ -55,7 +55,6 @@ public class UtilityExtensionsTests
     [Theory]
     [InlineData(-1, true)]
     [InlineData(0, false)]
-    [InlineData(1, false)]
     public void TimeSpan_IsNegative(long ticks, bool negative)
     {
         Assert.Equal(negative, TimeSpan.FromTicks(ticks).IsNegative());

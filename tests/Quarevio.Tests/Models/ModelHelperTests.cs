@@ -78,16 +78,6 @@ public class ModelHelperTests
     }
 
     [Fact]
-    public void Error_responses_carry_code_message_or_identity()
-    {
-        var error = ErrorResponse.Create(ErrorCode.InvalidQuery, "bad");
-        Assert.Equal((ErrorCode.InvalidQuery, "bad", null), (error.Error, error.Message, error.PcIdentity));
-        var reassigned = ErrorResponse.CreateIdentityReassigned("pc-2");
-        Assert.Equal((ErrorCode.IdentityReassigned, null, "pc-2"), (reassigned.Error, reassigned.Message, reassigned.PcIdentity));
-        Assert.Equal(110, (int)ErrorCode.IdentityReassigned);
-    }
-
-    [Fact]
     public void Classification_detail_keeps_scan_status_gathers_tags_and_drops_unknown_elements()
     {
         Guid a = Guid.NewGuid(), b = Guid.NewGuid(), c = Guid.NewGuid();

@@ -47,18 +47,6 @@ public class DelegatedGraphTests
     }
 
     [Fact]
-    public async Task TenantDetails_AndVerifiedDomains()
-    {
-        var provider = NewProvider();
-
-        var (tenantId, initialDomain, displayName) = await TenantDetails.TenantDisplayAsync(provider);
-        var domains = await TenantDetails.TenantVerifiedDomains(provider, tenantId);
-
-        Assert.Equal((Tenant.Id, "contoso.onmicrosoft.com", "Contoso"), (tenantId, initialDomain, displayName));
-        Assert.Equal(new[] { "contoso.onmicrosoft.com", "contoso.com" }, domains.OrderByDescending(d => d.Length));
-    }
-
-    [Fact]
     public async Task TenantDetails_CanceledSignIn()
     {
         // Declining consent (access_denied) cancels the domains; closing the window cancels the tenant details.
@@ -68,33 +56,6 @@ public class DelegatedGraphTests
         _f.Reset();
         _f.StandIn.Identity.CloseBrowser = true;
         await Assert.ThrowsAsync<CanceledAuthenticationException>(() => TenantDetails.TenantDisplayAsync(NewProvider()));
-    }
-
-    [Fact]
-    public async Task ServiceAccount_CreateCheckDelete()
-    {
-        var provider = NewProvider();
-
-        var created = await ServiceAccount.CreateCheckAsync(provider);
-        var user = Tenant.Find("users", "userPrincipalName", created.UserName);
-        Assert.Equal(Tenant.Id, created.TenantName);
-        Assert.StartsWith("quarevio.service.account_", created.UserName);
-        Assert.EndsWith("@contoso.com", created.UserName);
-        Assert.Equal(created.Password.ToUnsecureString(), (string)user["_password"]);
-        Assert.True(Tenant.HasRole((string)user["id"], Tenant.ExchangeAdministratorTemplateId));
-
-        // Checking the existing account enables it again and gives it a new password; it keeps its role.
-        Tenant.Update("users", (string)user["id"], new() { ["accountEnabled"] = false });
-        var checkedAccount = await ServiceAccount.CreateCheckAsync(provider, created.UserName, Tenant.Id);
-        Assert.Equal(created.UserName, checkedAccount.UserName);
-        Assert.NotEqual(created.Password.ToUnsecureString(), checkedAccount.Password.ToUnsecureString());
-        Assert.Equal(checkedAccount.Password.ToUnsecureString(), (string)user["_password"]);
-        Assert.True((bool)user["accountEnabled"]);
-        Assert.True(Tenant.HasRole((string)user["id"], Tenant.ExchangeAdministratorTemplateId));
-
-        Assert.True(await ServiceAccount.DeleteAsync(provider, created.UserName, Tenant.Id));
-        Assert.Null(Tenant.Find("users", "userPrincipalName", created.UserName));
-        Assert.False(await ServiceAccount.DeleteAsync(provider, created.UserName, Tenant.Id));
     }
 
     [Fact]

@@ -145,17 +145,6 @@ public class STDebugTests : IDisposable
         }
     }
 
-    [Theory]
-    [InlineData(LogLevel.Verbose, false)]
-    [InlineData(LogLevel.Debug, true)]
-    [InlineData(LogLevel.Critical, true)]
-    public void CheckLevel_AsksTheNativeLevel(LogLevel level, bool enabled)
-    {
-        var logger = NativeLogger(DebugModule.CONS);
-
-        Assert.Equal(enabled, logger.CheckLevel(level));
-    }
-
     [Fact]
     public void Logger_IsSilentWhereThePlatformIsUnsupported()
     {

@@ -99,10 +99,7 @@ namespace Quarevio.Utility.Security
         SubjectCertificateRevoked = 0x800B010C,
         UntrustedRoot = 0x800B0109
     }
-}
 
-namespace Quarevio.Utility.Security
-{
     /// <summary>
     /// The WINTRUST_DATA structure WinVerifyTrust reads.
     /// </summary>
