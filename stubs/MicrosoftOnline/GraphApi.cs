@@ -97,20 +97,19 @@ public sealed class GraphApi(Tenant tenant, IdentityPlatform identity)
         }
         else if (c == "serviceprincipals" && rest[0] is "appRoleAssignments")
         {
-            var side = "principalId";
             tenant.Get("servicePrincipals", id);
             switch (rest.Length, method)
             {
                 case (1, "GET"):
-                    await IdentityPlatform.Json(ctx, 200, Page(tenant.List("appRoleAssignments").Where(a => (string)a[side] == id)));
+                    await IdentityPlatform.Json(ctx, 200, Page(tenant.List("appRoleAssignments").Where(a => (string)a["principalId"] == id)));
                     break;
                 case (1, "POST"):
-                    if (!string.Equals((string)body?[side], id, StringComparison.OrdinalIgnoreCase))
-                        throw new GraphError(400, "Request_BadRequest", $"The {side} of the assignment must be '{id}'.");
+                    if (!string.Equals((string)body?["principalId"], id, StringComparison.OrdinalIgnoreCase))
+                        throw new GraphError(400, "Request_BadRequest", $"The principalId of the assignment must be '{id}'.");
                     await IdentityPlatform.Json(ctx, 201, tenant.Create("appRoleAssignments", body));
                     break;
                 case (2, "DELETE"):
-                    if ((string)tenant.Get("appRoleAssignments", rest[1])[side] != id) throw new GraphError(404, "Request_ResourceNotFound", $"Resource '{rest[1]}' does not exist.");
+                    if ((string)tenant.Get("appRoleAssignments", rest[1])["principalId"] != id) throw new GraphError(404, "Request_ResourceNotFound", $"Resource '{rest[1]}' does not exist.");
                     tenant.Delete("appRoleAssignments", rest[1]);
                     ctx.Response.StatusCode = 204;
                     break;
