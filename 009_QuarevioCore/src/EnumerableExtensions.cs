@@ -8,7 +8,7 @@ public static class EnumerableExtensions
     public static bool IsNullOrEmpty(this System.Collections.IEnumerable enumerable)
     {
         // The enumeration started here runs a lazy query up to its first item.
-        return enumerable == null || !enumerable.GetEnumerator().MoveNext();
+        return enumerable == null || !enumerable.Cast<object>().Any();
     }
 
     public static IEnumerable<T> WhereNotNull<T>(this IEnumerable<T> enumerable)

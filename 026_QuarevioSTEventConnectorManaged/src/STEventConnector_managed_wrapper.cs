@@ -101,8 +101,8 @@ namespace Quarevio.STEventConnectorManaged
                 var path = Path.Combine(assemblyPath, "runtimes", "osx", "native", "libSTEventConnector.dylib");
                 if (File.Exists(path))
                 {
-                    // A mode of 0 is passed directly to dlopen, and its return value is ignored.
-                    dlopen(path, 0);
+                    // Mode RTLD_LAZY (1); the return value is ignored.
+                    dlopen(path, 1);
                     return;
                 }
             }

@@ -21,8 +21,13 @@ namespace Quarevio.ContentShared.Definitions
 		{
 			lock (_lock)
 			{
-				// Re-registering a hash or path overwrites its entry but leaves the old reverse
-				// entry behind.
+				// Re-registering a hash or path first drops its old pair, so no stale reverse entry
+				// stays behind.
+				HandleDeletedFile(filePath);
+				if (_hashToFile.TryGetValue(hash, out var registeredPath))
+				{
+					HandleDeletedFile(registeredPath);
+				}
 				_hashToFile[hash] = filePath;
 				_fileToHash[filePath] = hash;
 			}
@@ -82,8 +87,8 @@ namespace Quarevio.ContentShared.Definitions
 
 			var hash = _fileToHash[oldPath];
 			_fileToHash.Remove(oldPath);
-			// Add throws if the new path is already registered, leaving the old path removed and
-			// the hash still pointing at it.
+			// A registered file at the new path is replaced, so its request goes.
+			HandleDeletedFile(newPath);
 			_fileToHash.Add(newPath, hash);
 			_hashToFile[hash] = newPath;
 		}
@@ -96,6 +101,7 @@ namespace Quarevio.ContentShared.Definitions
 				// Only the leading folder path is replaced.
 				var updatedFileKey = newPath + key.Substring(oldPath.Length);
 				_fileToHash.Remove(key);
+				HandleDeletedFile(updatedFileKey);
 				_fileToHash.Add(updatedFileKey, hash);
 				_hashToFile[hash] = updatedFileKey;
 			}

@@ -38,8 +38,11 @@ public class FileQuarevioPropertiesEditor
         foreach (var prop in props)
         {
             var keyValue = prop.Split(PropertiesAssignment, 2);
-            // Each line must hold an '='. The value is everything after the first '='.
-            AddProperty(keyValue[0], keyValue[1]);
+            // A line without '=' is skipped. The value is everything after the first '='.
+            if (keyValue.Length == 2)
+            {
+                AddProperty(keyValue[0], keyValue[1]);
+            }
         }
     }
 
@@ -98,6 +101,8 @@ public class FileQuarevioPropertiesEditor
         // Truncates at the end of what was written, so a shorter block leaves no stale tail
         // behind.
         writer.BaseStream.SetLength(writer.BaseStream.Position);
+        // The block now runs from the header to the end, so a later Save rewrites it in place.
+        _headerIndexFromEnd = Encoding.UTF8.GetByteCount(ToString());
     }
 
 }

@@ -91,7 +91,7 @@ public static class HttpRequestMessageExtensions
         TRequest request,
         CancellationToken cancellationToken)
     {
-        var response = await client.SendAsync(method, uri, request, cancellationToken);
+        using var response = await client.SendAsync(method, uri, request, cancellationToken);
         var strData = string.Empty;
 
         if (response.Content != null)

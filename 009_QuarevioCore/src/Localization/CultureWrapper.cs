@@ -8,8 +8,7 @@ public static class CultureWrapper
 {
     public static void Execute(CultureInfo culture, Action methodCall)
     {
-        // The restore uses the thread's culture from before the call, also for the process-wide
-        // defaults.
+        // The restore uses the thread's culture from before the call.
         CultureInfo oldCulture = Thread.CurrentThread.CurrentCulture;
         SetThreadCulture(culture);
         try
@@ -67,9 +66,7 @@ public static class CultureWrapper
 
     private static void SetThreadCulture(CultureInfo cultureInfo)
     {
-        // Process-wide: threads without their own culture see it too until it is restored.
-        CultureInfo.DefaultThreadCurrentCulture = cultureInfo;
-        CultureInfo.DefaultThreadCurrentUICulture = cultureInfo;
+        // Only the calling flow: the process-wide defaults stay, so concurrent calls keep their own.
         Thread.CurrentThread.CurrentCulture = cultureInfo;
         Thread.CurrentThread.CurrentUICulture = cultureInfo;
     }

@@ -4,7 +4,7 @@ public static class EmailDomainParser
 {
     public static string GetEmailDomain(string email)
     {
-        int lastIndex = email.IndexOf('@');
-        return lastIndex >= 0 ? email.Substring(lastIndex) : string.Empty;
+        int lastIndex = email.LastIndexOf('@');
+        return lastIndex >= 0 ? email.Substring(lastIndex + 1) : string.Empty;
     }
 }

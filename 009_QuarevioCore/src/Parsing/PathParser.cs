@@ -14,7 +14,7 @@ public static class PathParser
 
     private const string UsbDevicePathPattern = @"^USB\\VID_([^&]*)&PID_([^\\]*)\\(.*)$";
 
-    private const string PciDevicePathPattern = @"^USB\\DEV_([^&]*)&VEN_([^\\]*)\\(.*)$";
+    private const string PciDevicePathPattern = @"^PCI\\VEN_([^&]*)&DEV_([^\\]*)\\(.*)$";
 
     private const string AppleVendorId = "05ac";
 

@@ -31,7 +31,8 @@ public static class RegexAnalyzer
     public static double GetCommonWordMatchRatio(string pattern, TimeSpan timeout, CancellationToken cancellationToken)
     {
         // One budget covers the whole scan: each word gets only the time left, and a match that
-        // runs past it throws RegexMatchTimeoutException.
+        // runs past it, or a word left no time, throws RegexMatchTimeoutException. An infinite
+        // timeout stays infinite.
         Stopwatch stopwatch = Stopwatch.StartNew();
         int matchingWordsCount = CommonEnglishWords
             .Count(x =>
@@ -41,7 +42,12 @@ public static class RegexAnalyzer
                 cancellationToken.ThrowIfCancellationRequested();
                 // IsMatch searches anywhere in the word unless the pattern is anchored; an invalid
                 // pattern throws ArgumentException.
-                return Regex.IsMatch(x, pattern, RegexOptions.IgnoreCase, timeout - stopwatch.Elapsed);
+                TimeSpan remaining = timeout == Regex.InfiniteMatchTimeout ? timeout : timeout - stopwatch.Elapsed;
+                if (timeout != Regex.InfiniteMatchTimeout && remaining <= TimeSpan.Zero)
+                {
+                    throw new RegexMatchTimeoutException(x, pattern, timeout);
+                }
+                return Regex.IsMatch(x, pattern, RegexOptions.IgnoreCase, remaining);
             });
         // The list holds 100 words, so results step by 0.01; ".*" or an empty pattern gives 1.0.
         return matchingWordsCount / (double) CommonEnglishWords.Count;

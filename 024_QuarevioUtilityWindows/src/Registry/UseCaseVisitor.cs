@@ -110,8 +110,8 @@ namespace Quarevio.Utility.Windows.Registry
 		{
 			var parentString = System.IO.Path.GetDirectoryName(path);
 			var itemString = System.IO.Path.GetFileName(path);
-			// The key returned here is never disposed.
-			hKey.GetOrCreateSubKey(parentString, itemString).SetValue(name, value, valueKind);
+			using var key = hKey.GetOrCreateSubKey(parentString, itemString);
+			key.SetValue(name, value, valueKind);
 		}
 
 		#endregion OpenSubKey

@@ -8,7 +8,7 @@ using Quarevio.Server.Definitions.Settings;
 
 namespace Quarevio.Tests.Core;
 
-// CultureWrapper changes the process-wide default culture, so these run alone.
+// These check that CultureWrapper leaves the process-wide default culture alone, so they run alone.
 [CollectionDefinition(nameof(CultureTests), DisableParallelization = true)]
 public class CultureCollection { }
 
@@ -47,9 +47,11 @@ public class CultureTests
     public async Task CultureWrapper_restores_the_previous_culture()
     {
         var before = CultureInfo.CurrentCulture;
+        var processDefault = CultureInfo.DefaultThreadCurrentCulture;
         var inside = await CultureWrapper.ExecuteAsync(new CultureInfo("ja-JP"), async () =>
         {
             await Task.Yield();
+            Assert.Equal(processDefault, CultureInfo.DefaultThreadCurrentCulture);
             return CultureInfo.CurrentCulture.Name;
         });
         Assert.Equal("ja-JP", inside);

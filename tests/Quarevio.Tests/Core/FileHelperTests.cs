@@ -59,6 +59,7 @@ public class FileHelperTests
         editor.AddProperty("tenant", "12345");
         editor.AddProperty("server", "https://127.0.0.1:5001");
         editor.AddProperty("city", "Zürich");
+        editor.Save();
         editor.AddProperty("sig", "c2lnbmVk==");
         editor.Save();
         Assert.Equal("MZ-binary-content\n[QuarevioProperties]\ntenant=12345\nserver=https://127.0.0.1:5001\ncity=Zürich\nsig=c2lnbmVk==", File.ReadAllText(temp.FilePath));
@@ -69,5 +70,8 @@ public class FileHelperTests
         reloaded.Save();
 
         Assert.Equal("MZ-binary-content\n[QuarevioProperties]\ntenant=7\nserver=https://127.0.0.1:5001\ncity=Zürich\nsig=c2lnbmVk==", File.ReadAllText(temp.FilePath));
+
+        File.WriteAllText(temp.FilePath, "MZ\n[QuarevioProperties]\nno-assignment\na=1");
+        Assert.Equal("[QuarevioProperties]\na=1", new FileQuarevioPropertiesEditor(temp.FilePath).ToString());
     }
 }

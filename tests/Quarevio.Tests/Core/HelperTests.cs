@@ -2,6 +2,7 @@ using System.Collections.Specialized;
 using System.Linq.Expressions;
 using System.Runtime.Serialization;
 using System.Text.Json;
+using System.Text.RegularExpressions;
 using System.Transactions;
 using System.Xml.Linq;
 using Quarevio.Core;
@@ -128,6 +129,8 @@ public class HelperTests
         Assert.Equal(0.0, RegexAnalyzer.GetCommonWordMatchRatio("^zzz$", TimeSpan.FromSeconds(5), CancellationToken.None));
         var tion = RegexAnalyzer.GetCommonWordMatchRatio("TION$", TimeSpan.FromSeconds(5), CancellationToken.None);
         Assert.InRange(tion, 0.2, 0.4);
+        Assert.Equal(1.0, RegexAnalyzer.GetCommonWordMatchRatio("[a-z]", Regex.InfiniteMatchTimeout, CancellationToken.None));
+        Assert.Throws<RegexMatchTimeoutException>(() => RegexAnalyzer.GetCommonWordMatchRatio("a", TimeSpan.FromTicks(1), CancellationToken.None));
         Assert.Throws<OperationCanceledException>(() => RegexAnalyzer.GetCommonWordMatchRatio("a", TimeSpan.FromSeconds(5), new CancellationToken(true)));
     }
 

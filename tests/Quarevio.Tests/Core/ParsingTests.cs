@@ -9,7 +9,8 @@ public class ParsingTests
     [Fact]
     public void Mail_addresses_and_domains()
     {
-        Assert.Equal("@example.com", EmailDomainParser.GetEmailDomain("john@example.com"));
+        Assert.Equal("example.com", EmailDomainParser.GetEmailDomain("john@example.com"));
+        Assert.Equal("example.com", EmailDomainParser.GetEmailDomain("\"john@home\"@example.com"));
         Assert.Equal(string.Empty, EmailDomainParser.GetEmailDomain("john"));
         Assert.True(MailHelper.IsValid("John@Example.com"));
         Assert.False(MailHelper.IsValid("not an address"));
@@ -76,8 +77,8 @@ public class ParsingTests
         var usb = PathParser.ParseDevicePath("USB\\VID_05AC&PID_12A8\\SERIAL01", DeviceType.Usb);
         Assert.Equal(("05AC", "12A8", "SERIAL01"), (usb.VendorId, usb.ProductId, usb.Serial));
 
-        var pci = PathParser.ParseDevicePath("USB\\DEV_1234&VEN_8086\\X", DeviceType.Usb);
-        Assert.Equal(("1234", "8086", null), (pci.VendorId, pci.ProductId, pci.Serial));
+        var pci = PathParser.ParseDevicePath("PCI\\VEN_8086&DEV_1234\\X", DeviceType.Usb);
+        Assert.Equal(("8086", "1234", null), (pci.VendorId, pci.ProductId, pci.Serial));
 
         var apple = PathParser.ParseDevicePath("{a1b2}", DeviceType.COLLECTIONID);
         Assert.Equal(("05ac", null, "{a1b2}"), (apple.VendorId, apple.ProductId, apple.Serial));

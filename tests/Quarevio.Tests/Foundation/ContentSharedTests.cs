@@ -12,12 +12,14 @@ public class ContentSharedTests
     {
         var cache = new CrossEndpointSxRequestCache();
         cache.RegisterRequest(@"C:\docs\a.txt", "h1");
+        cache.RegisterRequest(@"C:\docs\b.txt", "h2");
 
         cache.HandleMoved(@"C:\docs\a.txt", @"C:\docs\b.txt", false);
 
         Assert.True(cache.TryPopRequest("h1", out var path));
         Assert.Equal(@"C:\docs\b.txt", path);
         Assert.False(cache.TryPopRequest("h1", out _));
+        Assert.False(cache.TryPopRequest("h2", out _));
     }
 
     [Fact]

@@ -152,6 +152,7 @@ public class UtilityExtensionsTests
     [InlineData(4, DlpAction.Crypt)]
     [InlineData(5, DlpAction.Deny)]
     [InlineData(6, DlpAction.ReadOnly)]
+    [InlineData(7, DlpAction.DenyOrOverride)]
     public void DlpActionConverter_MapsDbValuesBothWays(int dbValue, DlpAction action)
     {
         Assert.Equal(action, DlpActionConverter.FromDbValue(dbValue));
@@ -161,7 +162,7 @@ public class UtilityExtensionsTests
     [Fact]
     public void DlpActionConverter_UnknownValues()
     {
-        Assert.Equal(DlpAction.NotSet, DlpActionConverter.FromDbValue(7));
-        Assert.Equal(-1, DlpActionConverter.ToFromDbValue(DlpAction.DenyOrOverride));
+        Assert.Equal(DlpAction.NotSet, DlpActionConverter.FromDbValue(8));
+        Assert.Equal(-1, DlpActionConverter.ToFromDbValue((DlpAction)99));
     }
 }

@@ -13,6 +13,7 @@ namespace Quarevio.Utility.Definitions
             4 => DlpAction.Crypt,
             5 => DlpAction.Deny,
             6 => DlpAction.ReadOnly,
+            7 => DlpAction.DenyOrOverride,
             _ => DlpAction.NotSet
         };
 
@@ -27,6 +28,7 @@ namespace Quarevio.Utility.Definitions
             DlpAction.Crypt => 4,
             DlpAction.Deny => 5,
             DlpAction.ReadOnly => 6,
+            DlpAction.DenyOrOverride => 7,
             _ => -1
         };
     }

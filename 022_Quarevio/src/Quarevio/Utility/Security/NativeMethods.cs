@@ -101,6 +101,18 @@ namespace Quarevio.Utility.Security
     }
 
     /// <summary>
+    /// The WINTRUST_FILE_INFO structure that WinTrustData.FileInfoPtr points at.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+    internal class WinTrustFileInfo
+    {
+        public uint StructSize = (uint)Marshal.SizeOf(typeof(WinTrustFileInfo));
+        public string FilePath;
+        public IntPtr FileHandle = IntPtr.Zero;
+        public IntPtr KnownSubject = IntPtr.Zero;
+    }
+
+    /// <summary>
     /// The WINTRUST_DATA structure WinVerifyTrust reads.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
