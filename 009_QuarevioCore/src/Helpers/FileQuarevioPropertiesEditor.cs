@@ -95,14 +95,14 @@ public class FileQuarevioPropertiesEditor
 
         // With no header found this seeks to the end, so a new block is appended. Otherwise it
         // overwrites from the old header onward.
-        writer.BaseStream.Seek(-_headerIndexFromEnd ?? 0, SeekOrigin.End);
+        long headerPosition = writer.BaseStream.Seek(-_headerIndexFromEnd ?? 0, SeekOrigin.End);
         writer.Write(ToString());
         writer.Flush();
         // Truncates at the end of what was written, so a shorter block leaves no stale tail
         // behind.
         writer.BaseStream.SetLength(writer.BaseStream.Position);
         // The block now runs from the header to the end, so a later Save rewrites it in place.
-        _headerIndexFromEnd = Encoding.UTF8.GetByteCount(ToString());
+        _headerIndexFromEnd = writer.BaseStream.Position - headerPosition;
     }
 
 }
