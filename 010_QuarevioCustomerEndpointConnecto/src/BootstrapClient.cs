@@ -52,7 +52,8 @@ public class BootstrapClient : IBootstrapClient
 		// netVersion query value.
 		var requestUri = ConnectorEndpoint.WithQuery($"netVersion={NetFramework.GetCurrent()}");
 
-		// Only this request sets the connector header; the configuration request leaves it off.
+		// Only this request asks for absolute URIs (the package's FileUrl); the configuration request
+		// leaves that header off.
 		var result = await _httpClient.SendAsync<ConnectorModel>(
 			method: HttpMethod.Get,
 			requestUri: requestUri,
