@@ -1,8 +1,5 @@
 namespace Quarevio.Customer.Endpoint.Connector.Core.Routing;
 
-using Microsoft.Net.Http.Headers;
-using System;
-
 /// <summary>
 /// Kinds of server services a route can be resolved for.
 /// </summary>

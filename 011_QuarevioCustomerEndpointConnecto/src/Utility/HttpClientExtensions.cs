@@ -51,7 +51,7 @@ public static class HttpClientExtensions
         CancellationToken cancellationToken, bool treatNotFoundAsNull = false,
         HttpClientCacheSettings? cacheSettings = null, Dictionary<string, string>? customHeaders = null)
         where T : class
-        => SendAsync<T>(httpClient, method, requestUri, (string?)null, cacheSettings,
+        => SendAsync<T>(httpClient, method, requestUri, json: null, cacheSettings,
             tokenRetriever, cancellationToken,
             treatNotFoundAsNull, customHeaders);
 
@@ -164,7 +164,7 @@ public static class HttpClientExtensions
 
         if (response.Content != null)
         {
-            using var contentStream = (await response.Content.ReadAsStreamAsync().ConfigureAwait(false));
+            using var contentStream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false);
 
             // The body is decoded according to the first Content-Encoding value, or read as-is
             // when that header is absent.
@@ -205,10 +205,10 @@ public static class HttpClientExtensions
 
                 // The clone is taken before the token reset; the Bearer header is then overwritten
                 // with a fresh token.
-                using var request2 = await request.CloneAsync();
+                using var retryRequest = await request.CloneAsync();
                 await tokenRetriever.ResetTokenAsync();
-                await request2.AddAuthorizationAsync(tokenRetriever, cancellationToken);
-                response = await httpClient.SendAsync(request2, cancellationToken);
+                await retryRequest.AddAuthorizationAsync(tokenRetriever, cancellationToken);
+                response = await httpClient.SendAsync(retryRequest, cancellationToken);
             }
         }
         catch (Exception)

@@ -26,7 +26,7 @@ public static class HttpRequestMessageExtensions
         {
             // Request-Id in the hierarchical form |traceId.spanId. Example:
             // "|4bf9…4736.00f0…02b7.".
-            request.Headers.Add("Request-Id", $"|" + activity.TraceId.ToHexString() + "." + activity.SpanId.ToHexString() + ".");
+            request.Headers.Add("Request-Id", "|" + activity.TraceId.ToHexString() + "." + activity.SpanId.ToHexString() + ".");
         }
     }
 
