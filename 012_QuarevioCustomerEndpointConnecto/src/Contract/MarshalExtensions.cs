@@ -16,15 +16,15 @@ namespace Quarevio.Customer.Endpoint.Connector.Proxy.Contract
         /// Agent and Client are the only endpoint kinds the plugin contract accepts; any other
         /// value, including an undefined cast, throws instead of being passed through.
         /// </summary>
-        public static Enums.PluginEndpointType Marshal(this EndpointType x)
+        public static Enums.PluginEndpointType Marshal(this EndpointType endpointType)
         {
             // The exception is built with the message as its only argument, so the text lands in
             // ParamName rather than Message.
-            return x switch
+            return endpointType switch
             {
                 EndpointType.Agent => Enums.PluginEndpointType.Agent,
                 EndpointType.Client => Enums.PluginEndpointType.Client,
-                _ => throw new ArgumentOutOfRangeException($"Unknown enum value {x}")
+                _ => throw new ArgumentOutOfRangeException($"Unknown enum value {endpointType}")
             };
         }
 
@@ -32,15 +32,15 @@ namespace Quarevio.Customer.Endpoint.Connector.Proxy.Contract
         /// OsUndefined is mapped rather than rejected, so an unknown platform still reaches the
         /// plugin as OsUndefined; only values outside the listed members throw.
         /// </summary>
-        public static Enums.PluginOperatingSystemArchitecture Marshal(this OperatingSystemPlatform x)
+        public static Enums.PluginOperatingSystemArchitecture Marshal(this OperatingSystemPlatform platform)
         {
-            return x switch
+            return platform switch
             {
                 OperatingSystemPlatform.OsUndefined => Enums.PluginOperatingSystemArchitecture.OsUndefined,
                 OperatingSystemPlatform.OsLinux => Enums.PluginOperatingSystemArchitecture.OsLinux,
                 OperatingSystemPlatform.OsWindows => Enums.PluginOperatingSystemArchitecture.OsWindows,
                 OperatingSystemPlatform.OsMacOs => Enums.PluginOperatingSystemArchitecture.OsMacOs,
-                _ => throw new ArgumentOutOfRangeException($"Unknown enum value {x}")
+                _ => throw new ArgumentOutOfRangeException($"Unknown enum value {platform}")
             };
         }
 
@@ -48,9 +48,9 @@ namespace Quarevio.Customer.Endpoint.Connector.Proxy.Contract
         /// Each host version maps one to one by name onto the contract enum, so adding a member on
         /// the host side needs a matching arm here or marshalling throws at startup.
         /// </summary>
-        public static Enums.PluginOperatingSystemVersion Marshal(this OperatingSystemVersion x)
+        public static Enums.PluginOperatingSystemVersion Marshal(this OperatingSystemVersion version)
         {
-            return x switch
+            return version switch
             {
                 OperatingSystemVersion.OsUndefined => Enums.PluginOperatingSystemVersion.OsUndefined,
                 OperatingSystemVersion.OsWindowsXP => Enums.PluginOperatingSystemVersion.OsWindowsXP,
@@ -85,7 +85,7 @@ namespace Quarevio.Customer.Endpoint.Connector.Proxy.Contract
                 OperatingSystemVersion.OsMac1016 => Enums.PluginOperatingSystemVersion.OsMac1016,
                 OperatingSystemVersion.OsMacTahoe => Enums.PluginOperatingSystemVersion.OsMacTahoe,
                 OperatingSystemVersion.OsMac27 => Enums.PluginOperatingSystemVersion.OsMac27,
-                _ => throw new ArgumentOutOfRangeException($"Unknown enum value {x}")
+                _ => throw new ArgumentOutOfRangeException($"Unknown enum value {version}")
             };
         }
 
@@ -94,23 +94,23 @@ namespace Quarevio.Customer.Endpoint.Connector.Proxy.Contract
         /// constructor, since several neighbouring parameters share a type and a swap would still
         /// compile.
         /// </summary>
-        public static PluginConfiguration Marshal(this BootstrapConfiguration x, string connectorVersion)
+        public static PluginConfiguration Marshal(this BootstrapConfiguration configuration, string connectorVersion)
         {
             // Enum fields are converted before construction, so an unsupported endpoint type,
             // platform or version fails here and no configuration is handed to the plugin.
             return new PluginConfiguration(
-                x.EndpointType.Marshal(),
-                x.BaseApiUri,
-                x.ClientId,
-                x.ClientSecret,
-                x.PcIdentity,
-                x.InstallationIdentity,
-                x.PcName,
-                x.AgentOrClientVersion,
+                configuration.EndpointType.Marshal(),
+                configuration.BaseApiUri,
+                configuration.ClientId,
+                configuration.ClientSecret,
+                configuration.PcIdentity,
+                configuration.InstallationIdentity,
+                configuration.PcName,
+                configuration.AgentOrClientVersion,
                 connectorVersion,
-                x.OperatingSystemVersion.Marshal(),
-                x.OperatingSystemPlatform.Marshal(),
-                x.RestartTimestamp
+                configuration.OperatingSystemVersion.Marshal(),
+                configuration.OperatingSystemPlatform.Marshal(),
+                configuration.RestartTimestamp
             );
         }
     }
