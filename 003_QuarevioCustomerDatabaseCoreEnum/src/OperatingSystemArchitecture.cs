@@ -13,6 +13,6 @@ namespace Quarevio.Customer.Database.Core.Enums
         Win32,
         WinX64,
         Delimiter,
-        MacX64 = 0x80 * 0x10
+        MacX64 = 0x800
     }
 }
