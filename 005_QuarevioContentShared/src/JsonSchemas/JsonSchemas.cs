@@ -29,7 +29,7 @@ namespace Quarevio.ContentShared.JsonSchemas
 		[Newtonsoft.Json.JsonConverter(typeof(StringEnumConverter))]
 		public NNActivationFunction ActivationFunction { get; set; }
 		/// <summary>
-		/// One inner list per weight row; the shown code does not check sizes against neuron count
+		/// One inner list per weight row; nothing here checks the sizes against the neuron count
 		/// or input dimension.
 		/// </summary>
 		[Newtonsoft.Json.JsonProperty("weights")]
