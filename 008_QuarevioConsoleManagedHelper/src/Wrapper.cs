@@ -185,7 +185,7 @@ public static class Wrapper
                     permissions.Add(KnownPermissions.ExchangeManageAsApp);
                     // Whenever ExchangeManageAsApp is requested, this role goes with it. The two
                     // branches are exclusive, so the role is added at most once.
-                    additionalRoles.Add("29232cdf-9323-42fd-ade2-1d097af3e4de");
+                    additionalRoles.Add(KnownDirectoryRoles.ExchangeAdminRoleTemplateId);
                 }
             }
             else
@@ -211,7 +211,7 @@ public static class Wrapper
                 if (anyCleanupCheck || exchangeAuditCheck || exchangePoliciesCheck)
                 {
                     permissions.Add(KnownPermissions.ExchangeManageAsApp);
-                    additionalRoles.Add("29232cdf-9323-42fd-ade2-1d097af3e4de");
+                    additionalRoles.Add(KnownDirectoryRoles.ExchangeAdminRoleTemplateId);
                 }
                 
             }
@@ -499,8 +499,7 @@ public static class Wrapper
         int index = 0;
         foreach (var item in domains)
         {
-            var itemPtr = Marshal.StringToHGlobalUni(item);
-            array[index++] = itemPtr;
+            array[index++] = Marshal.StringToHGlobalUni(item);
         }
 
         //Allocate marshalled structure containing list of all individual domains
