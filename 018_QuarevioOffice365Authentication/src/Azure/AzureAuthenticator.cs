@@ -11,7 +11,7 @@ namespace Quarevio.Office365.Authentication.Azure
         {
             try
             {
-                var uri = new Uri("https://login.microsoftonline.com/" + tenantId);
+                var uri = new Uri(Definitions.Resources.AuthorityBase + tenantId);
                 // A new client is built per call, so this class keeps no token cache of its own;
                 // caching is left to the caller.
                 var confidentialClientApp = ConfidentialClientApplicationBuilder.Create(credentials.ClientId)

@@ -48,7 +48,7 @@ namespace Quarevio.Office365.Authentication.Azure
             }
 
             // Without a tenant, the "common" endpoint lets a user from any tenant sign in.
-            var authority = new Uri("https://login.microsoftonline.com/" + (tenantId ?? "common"));
+            var authority = new Uri(Definitions.Resources.AuthorityBase + (tenantId ?? "common"));
             var application = PublicClientApplicationBuilder.Create(AuthenticationAppId)
                 .WithAuthority(authority)
                 .WithDefaultRedirectUri()

@@ -5,6 +5,7 @@ using Quarevio.Office365.Authentication.Azure;
 using Quarevio.Office365.Authentication.Exceptions;
 using Quarevio.Office365.Authentication.Permissions;
 using Quarevio.Office365.Authentication.Utility;
+using Quarevio.Office365.Common.Definitions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -39,7 +40,7 @@ namespace Quarevio.Office365.Authentication.Graph
             }
             // Graph accepts only tokens for its own resource, so a mixed list is rejected up
             // front.
-            if (permissions.Any(x => x.ResourceURI != "https://graph.microsoft.com"))
+            if (permissions.Any(x => x.ResourceURI != Resources.MSGraphAPI))
             {
                 throw new DifferentResourcesAuthenticationException(string.Join("," + Environment.NewLine, permissions));
             }
@@ -51,10 +52,10 @@ namespace Quarevio.Office365.Authentication.Graph
                 AutenticatedTenantId = authResult.ParseTenantId();
                 AutenticatedDomain = authResult.ParseDomainfromUPN();
                 requestMessage.Headers.Add("Authorization", "bearer " + authResult.AccessToken);
-                requestMessage.Headers.Add("X-STRequest", "ST-graph-connect");
+                requestMessage.Headers.Add(HttpRequestID.QuarevioHTTPRequest, HttpRequestID.GraphConnect);
             }
             var token = new DelegateAuthenticationProvider(getTokenTask);
-            var graphClient = new GraphServiceClient(MicrosoftOnlineRoute.GraphHttpClient(), token, "https://graph.microsoft.com/v1.0");
+            var graphClient = new GraphServiceClient(MicrosoftOnlineRoute.GraphHttpClient(), token, API.GraphAPI);
 
             return graphClient;
         }

@@ -14,37 +14,37 @@ namespace Quarevio.Office365.Authentication.Permissions
         /// </summary>
         public static Permission ReadAuditLog => new Permission(PermissionType.Role,
                                                                 Resources.O365ManagementAPIAppId,
-                                                                "https://manage.office.com",
+                                                                Resources.O365ManagementAPI,
                                                                 "ActivityFeed.Read");
 
         public static Permission ReadAzureUsers => new Permission(PermissionType.Role,
                                                                   Resources.MSGraphAPIAppId,
-                                                                  "https://graph.microsoft.com",
+                                                                  Resources.MSGraphAPI,
                                                                   "User.Read.All");
 
         public static Permission ReadWriteAzureUsers => new Permission(PermissionType.Role,
                                                                        Resources.MSGraphAPIAppId,
-                                                                       "https://graph.microsoft.com",
+                                                                       Resources.MSGraphAPI,
                                                                        "User.ReadWrite.All");
 
         public static Permission ReadWriteAzureGroups => new Permission(PermissionType.Role,
                                                                         Resources.MSGraphAPIAppId,
-                                                                        "https://graph.microsoft.com",
+                                                                        Resources.MSGraphAPI,
                                                                         "Group.ReadWrite.All");
 
         public static Permission ReadMail => new Permission(PermissionType.Role,
                                                             Resources.MSGraphAPIAppId,
-                                                            "https://graph.microsoft.com",
+                                                            Resources.MSGraphAPI,
                                                             "Mail.Read");
 
         public static Permission ReadWriteMail => new Permission(PermissionType.Role,
                                                                 Resources.MSGraphAPIAppId,
-                                                                "https://graph.microsoft.com",
+                                                                Resources.MSGraphAPI,
                                                                 "Mail.ReadWrite");
 
         public static Permission ExchangeManageAsApp => new Permission(PermissionType.Role,
                                                                 Resources.ExchangeAPIAppId,
-                                                                "https://outlook.office365.com",
+                                                                Resources.ExchangeAPI,
                                                                 "Exchange.ManageAsApp");
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace Quarevio.Office365.Authentication.Permissions
         /// </summary>
         public static Permission MsGraphAccessAsUser => new Permission(PermissionType.Scope,
                                                                        Resources.MSGraphAPIAppId,
-                                                                       "https://graph.microsoft.com",
+                                                                       Resources.MSGraphAPI,
                                                                        "Directory.AccessAsUser.All");
 
 

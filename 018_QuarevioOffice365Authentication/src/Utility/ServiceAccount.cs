@@ -9,6 +9,7 @@ using Quarevio.Utility.Security;
 using System;
 using System.Security;
 using System.Threading.Tasks;
+using ServiceAccountDefinitions = Quarevio.Office365.Authentication.Definitions.ServiceAccount;
 
 namespace Quarevio.Office365.Authentication.Utility
 {
@@ -33,14 +34,14 @@ namespace Quarevio.Office365.Authentication.Utility
                 var client = delegatedGraphProvider.GetClient(tenantId, KnownPermissions.RequiredScopeAccessAsUser);
 
                 var rolesPage = await client.DirectoryRoles
-                                                           .GetAsync(r => r.QueryParameters.Filter = "roleTemplateId eq '29232cdf-9323-42fd-ade2-1d097af3e4de'");
+                                                           .GetAsync(r => r.QueryParameters.Filter = $"roleTemplateId eq '{KnownDirectoryRoles.ExchangeAdminRoleTemplateId}'");
 
                 // A directory role exists in the tenant only once it has been activated from its
                 // template, so an empty or missing result page means the role is activated here
                 // before use.
                 var exchangeRole = rolesPage?.Value?.Count == 0 || rolesPage?.Value is null
                                     ? await client.DirectoryRoles
-                                                                 .PostAsync(new DirectoryRole { RoleTemplateId = "29232cdf-9323-42fd-ade2-1d097af3e4de" })
+                                                                 .PostAsync(new DirectoryRole { RoleTemplateId = KnownDirectoryRoles.ExchangeAdminRoleTemplateId })
                                     : rolesPage.Value[0];
                 User user = null;
 
@@ -107,13 +108,13 @@ namespace Quarevio.Office365.Authentication.Utility
 
                     // The random GUID suffix keeps the nickname unique, so repeated calls never
                     // collide with an earlier account.
-                    var mailNickname = $"quarevio.service.account_{Guid.NewGuid()}";
+                    var mailNickname = $"{ServiceAccountDefinitions.UPNPrefix}_{Guid.NewGuid()}";
 
                     user = new User
                     {
                         MailNickname = mailNickname,
                         UserPrincipalName = mailNickname + "@" + domain,
-                        DisplayName = "Quarevio Service Account",
+                        DisplayName = ServiceAccountDefinitions.DisplayName,
                         AccountEnabled = true,
                         PasswordProfile = passwordProfile
                     };
