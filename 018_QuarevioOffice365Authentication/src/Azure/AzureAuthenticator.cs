@@ -22,8 +22,7 @@ namespace Quarevio.Office365.Authentication.Azure
 
                 // The ".default" suffix asks for every application permission already granted to
                 // the client for that resource, not a chosen subset.
-                var token = await confidentialClientApp.AcquireTokenForClient(new[] { resource + "/.default" }).ExecuteAsync();
-                return token;
+                return await confidentialClientApp.AcquireTokenForClient(new[] { resource + "/.default" }).ExecuteAsync();
             }
             catch (MsalClientException ex)
             {

@@ -159,8 +159,7 @@ namespace Quarevio.Office365.Authentication.Azure
                         throw new UnknownTenantAuthenticationException($"The requested tenant was {tenantId}, while the configured tenant is {credentials.TenantId}.");
                     }
 
-                    AuthenticationResult token;
-                    token = await Authenticator.AuthenticateAppAsync(tenantId, resource, credentials).ConfigureAwait(false);
+                    var token = await Authenticator.AuthenticateAppAsync(tenantId, resource, credentials).ConfigureAwait(false);
 
                     // A token that lacks a permission is never cached, so the next call tries
                     // again.
@@ -187,7 +186,7 @@ namespace Quarevio.Office365.Authentication.Azure
             return CredentialsOverride ?? await CredentialsProvider.GetAppCredentialsAsync().ConfigureAwait(false);
         }
 
-        #region IDisposable PatternC
+        #region IDisposable Pattern
 
         private bool _disposedValue = false;
 
@@ -213,6 +212,6 @@ namespace Quarevio.Office365.Authentication.Azure
             Dispose(true);
         }
 
-        #endregion IDisposable PatternC
+        #endregion IDisposable Pattern
     }
 }

@@ -44,7 +44,7 @@ namespace Quarevio.Office365.Authentication.Graph
             {
                 throw new DifferentResourcesAuthenticationException(string.Join("," + Environment.NewLine, permissions));
             }
-            async Task getTokenTask(RequestInformation requestMessage)
+            async Task AuthenticateRequestAsync(RequestInformation requestMessage)
             {
                 var authResult = await TokenProvider.GetTokenAsync(tenantId, permissions);
                 // These properties change on every request, so they reflect the most recent token
@@ -54,10 +54,8 @@ namespace Quarevio.Office365.Authentication.Graph
                 requestMessage.Headers.Add("Authorization", "bearer " + authResult.AccessToken);
                 requestMessage.Headers.Add(HttpRequestID.QuarevioHTTPRequest, HttpRequestID.GraphConnect);
             }
-            var token = new DelegateAuthenticationProvider(getTokenTask);
-            var graphClient = new GraphServiceClient(MicrosoftOnlineRoute.GraphHttpClient(), token, API.GraphAPI);
-
-            return graphClient;
+            var authenticationProvider = new DelegateAuthenticationProvider(AuthenticateRequestAsync);
+            return new GraphServiceClient(MicrosoftOnlineRoute.GraphHttpClient(), authenticationProvider, API.GraphAPI);
         }
     }
 }

@@ -10,10 +10,10 @@ namespace Quarevio.Office365.Authentication.Graph
         /// Sets the retry handler's maximum to zero for this request only, so a failure is returned
         /// at once.
         /// </summary>
-        public static RequestConfiguration<T> DisableRetry<T>(this RequestConfiguration<T> iBaseRequest) where T : class, new()
+        public static RequestConfiguration<T> DisableRetry<T>(this RequestConfiguration<T> requestConfiguration) where T : class, new()
         {
-            iBaseRequest.Options.Add(new RetryHandlerOption { MaxRetry = 0 });
-            return iBaseRequest;
+            requestConfiguration.Options.Add(new RetryHandlerOption { MaxRetry = 0 });
+            return requestConfiguration;
         }
     }
 }

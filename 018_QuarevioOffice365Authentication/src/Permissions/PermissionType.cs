@@ -1,7 +1,3 @@
-using Quarevio.Office365.Authentication.Exceptions;
-using Enum = System.Enum;
-using Guid = System.Guid;
-
 namespace Quarevio.Office365.Authentication.Permissions
 {
     /// <summary>

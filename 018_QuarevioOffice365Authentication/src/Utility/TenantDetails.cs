@@ -44,14 +44,14 @@ namespace Quarevio.Office365.Authentication.Utility
 
                 // The initial domain is returned, not the default one, so the name stays fixed
                 // even when the default domain changes.
-                var defaultDomain = organization.VerifiedDomains.FirstOrDefault(x => x.IsInitial.GetValueOrDefault());
-                if (defaultDomain is null)
+                var initialDomain = organization.VerifiedDomains.FirstOrDefault(x => x.IsInitial.GetValueOrDefault());
+                if (initialDomain is null)
                 {
                     throw new AuthenticationException($"Initial domain has not been found for '{msGraphProvider.AutenticatedTenantId}'");
                 }
                 // The tenant id comes from the token that was just used, which may differ from the
                 // tenantId argument when that argument is null.
-                return (msGraphProvider.AutenticatedTenantId, defaultDomain.Name, organization.DisplayName);
+                return (msGraphProvider.AutenticatedTenantId, initialDomain.Name, organization.DisplayName);
             }
             catch (Exception ex) when (AuthenticationException.ParseMicrosoftGraphErrorCode(ex) == "Authorization_RequestDenied")
             {
