@@ -76,7 +76,7 @@ namespace Quarevio.Core.Cryptography
                 throw new ArgumentException("Invalid hashed password format");
             }
 
-            return ConvertStringToBytes(password.Substring(0, HashSize));
+            return ConvertStringToBytes(password.Substring(0, SaltSize * 2));
         }
 
         public static byte[] ConvertStringToBytes(string hexString)
@@ -89,7 +89,7 @@ namespace Quarevio.Core.Cryptography
             var bytes = new byte[hexString.Length / 2];
             for (int i = 0; i < hexString.Length; i += 2)
             {
-                bytes[i / 2] = Convert.ToByte(hexString.Substring(i, 2), HashSize / 2);
+                bytes[i / 2] = Convert.ToByte(hexString.Substring(i, 2), 16);
             }
 
             return bytes;
