@@ -70,12 +70,12 @@ public static class DataSizeFormatter
     /// </summary>
     public static DataSizeUnit GetUnits(long bytes)
     {
-        if (bytes > 1099511627776) // 2^40 Terabyte limit
+        if (bytes > (long)DataSizeUnit.Terabytes) // 2^40 Terabyte limit
         {
             return DataSizeUnit.Terabytes;
         }
 
-        if (bytes > 1073741824) // 2^30 Gigabyte limit
+        if (bytes > (long)DataSizeUnit.Gigabytes) // 2^30 Gigabyte limit
         {
             return DataSizeUnit.Gigabytes;
         }
