@@ -48,7 +48,7 @@ public static class HttpRequestMessageExtensions
     /// </summary>
     public static HttpRequestMessage GetHttpRequestMessage(HttpMethod method, Uri uri, StringContent? content = null, string? accessToken = null, string accept = "application/json")
     {
-        var x = new HttpRequestMessage
+        var request = new HttpRequestMessage
         {
             Method = method,
             RequestUri = uri,
@@ -56,12 +56,12 @@ public static class HttpRequestMessageExtensions
         };
 
         if (!string.IsNullOrEmpty(accessToken))
-            x.Headers.Add(HttpRequestHeader.Authorization.ToString(), $"Bearer {accessToken}");
+            request.Headers.Add(HttpRequestHeader.Authorization.ToString(), $"Bearer {accessToken}");
 
         if (content != null)
-            x.Content = content;
+            request.Content = content;
 
-        return x;
+        return request;
     }
 
     public static async Task<HttpResponseMessage> SendAsync<TRequest>(
