@@ -47,11 +47,11 @@ public static class DataProtectionHelper
             throw new InvalidOperationException("Platform unsupported");
         }
         
-        var d = Convert.FromBase64String(encrypted);
+        var decoded = Convert.FromBase64String(encrypted);
         // The first entropySize bytes are taken as entropy and the rest as ciphertext. A wrong
         // size makes Unprotect throw CryptographicException.
-        var entropy = d.Take((int)entropySize).ToArray();
-        var unprotected = ProtectedData.Unprotect(d.Skip((int)entropySize).ToArray(), entropy, DataProtectionScope.LocalMachine);
+        var entropy = decoded.Take((int)entropySize).ToArray();
+        var unprotected = ProtectedData.Unprotect(decoded.Skip((int)entropySize).ToArray(), entropy, DataProtectionScope.LocalMachine);
         return Encoding.UTF8.GetString(unprotected);
     }
 
