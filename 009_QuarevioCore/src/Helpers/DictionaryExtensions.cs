@@ -58,9 +58,9 @@ public static class DictionaryExtensions
             }
 
             if (targetType == typeof(int) && jsonElement.ValueKind == JsonValueKind.Number &&
-                jsonElement.TryGetInt32(out var longIntValue))
+                jsonElement.TryGetInt32(out var intValue))
             {
-                return (TResult)(object)longIntValue;
+                return (TResult)(object)intValue;
             }
 
             if (targetType == typeof(bool) && jsonElement.ValueKind == JsonValueKind.True)
