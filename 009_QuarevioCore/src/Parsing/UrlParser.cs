@@ -44,7 +44,7 @@ public static class UrlParser
 
         string res = string.Empty;
         string part = string.Empty;
-        int isLevelExactly = 0;
+        int levelCount = 0;
         bool ignoreAsSecond = false;
         for (int i = domain.Length - 1; i >= 0; i--)
         {
@@ -53,10 +53,10 @@ public static class UrlParser
             {
                 // part includes its leading dot, hence the + 1; the exemption applies once only,
                 // since ignoreAsSecond then stays true.
-                if (!(isLevelExactly == 1 && !ignoreAsSecond && (ignoreAsSecond = part.Length <= SecondLevelSubDomainLengthIgnored + 1)))
+                if (!(levelCount == 1 && !ignoreAsSecond && (ignoreAsSecond = part.Length <= SecondLevelSubDomainLengthIgnored + 1)))
                 {
-                    isLevelExactly++;
-                    if (isLevelExactly >= subDomainCount)
+                    levelCount++;
+                    if (levelCount >= subDomainCount)
                     {
                         break;
                     }
