@@ -10,7 +10,7 @@ public static class PathParser
 {
     private const char WindowsPathSeparator = '\\';
     private const char UnixPathSeparator = '/';
-    private const int BluetoothAddrssStringLength = 12;
+    private const int BluetoothAddressStringLength = 12;
 
     private const string UsbDevicePathPattern = @"^USB\\VID_([^&]*)&PID_([^\\]*)\\(.*)$";
 
@@ -189,7 +189,7 @@ public static class PathParser
         {
             return null;
         }
-        return upperInstancePath.Substring(BluetoothAddrssStringLength);
+        return upperInstancePath.Substring(BluetoothAddressStringLength);
     }
 
     /// <summary>
