@@ -22,9 +22,9 @@ public static class ActiveDirectoryHelper
                 continue;
             }
 
-            var temp = item.TrimEnd(',');
-            temp = Unescape(temp);
-            result.Add(temp);
+            var component = item.TrimEnd(',');
+            component = Unescape(component);
+            result.Add(component);
         }
 
         if (!string.IsNullOrEmpty(domain))
