@@ -26,13 +26,13 @@ public class MergedJsonFilesBackend : ITranslationBackend
         {
             // A file with no entry for the requested language falls back to its en-US entry; only
             // when both are missing does loading fail.
-            string strValue = item.GetJsonFile(language) ?? item.GetJsonFile("en-US");
-            if (strValue == null)
+            string jsonText = item.GetJsonFile(language) ?? item.GetJsonFile("en-US");
+            if (jsonText == null)
             {
                 throw new InvalidOperationException("No resx file found, prefix " + item.FileNamePrefix);
             }
             JObject json;
-            using (StringReader reader = new(strValue))
+            using (StringReader reader = new(jsonText))
             {
                 using (JsonTextReader textReader = new(reader))
                 {
