@@ -30,8 +30,7 @@ public static class UriExtensions
             ? uri.OriginalString.Substring(fragmentIndex)
             : string.Empty;
         string pathAndQueryString = pathAndQueryRelativeBase + "?" + query + fragment;
-        Uri result = new(pathAndQueryString, UriKind.Relative);
-        return result;
+        return new Uri(pathAndQueryString, UriKind.Relative);
     }
 
     public static Uri AddQueryParameter(this Uri url, string paramName, string paramValue)
@@ -55,9 +54,9 @@ public static class UriExtensions
         }
         // Parsing an empty string gives a collection whose ToString URL-encodes; the relative
         // URI's existing query is not read and gets replaced.
-        NameValueCollection existingApprovalCollection = HttpUtility.ParseQueryString(string.Empty);
-        existingApprovalCollection.Add(parameters);
-        return url.WithQuery(existingApprovalCollection.ToString());
+        NameValueCollection queryCollection = HttpUtility.ParseQueryString(string.Empty);
+        queryCollection.Add(parameters);
+        return url.WithQuery(queryCollection.ToString());
     }
 
     public static Uri Append(this Uri uri, params string[] paths)
@@ -65,8 +64,7 @@ public static class UriExtensions
         string combinedUriString = paths.Aggregate(
             uri.IsAbsoluteUri ? uri.AbsoluteUri : uri.OriginalString,
             (current, path) => $"{current.TrimEnd('/')}/{path.TrimStart('/')}");
-        Uri combinedUri = new(combinedUriString, uri.IsAbsoluteUri ? UriKind.Absolute : UriKind.Relative);
-        return combinedUri;
+        return new Uri(combinedUriString, uri.IsAbsoluteUri ? UriKind.Absolute : UriKind.Relative);
     }
 
     public static string[] GetQueryValues(this Uri uri, string key)
