@@ -8,5 +8,5 @@ public static class ContentTypeExtensions
     /// <summary>
     /// Checks whether the content type is a Saas content classification, these should be handled specially in some places.
     /// </summary>
-    public static bool IsSaasBuiltin(this ContentPredefinedAlgorithm contentType) => (int)contentType >= 1_00_00_00;
+    public static bool IsSaasBuiltin(this ContentPredefinedAlgorithm contentType) => contentType >= ContentPredefinedAlgorithm.SaasBuiltins;
 }
