@@ -18,8 +18,8 @@ public enum IncidentCategory
 	[Display(Name = "File System Activity")]
 	FileSystemActivity = 1001,
 	/// <summary>
-	/// Base type is the value divided by 1000, so 1002 / 1000 = 2 would be wrong; only the
-	/// thousands digit counts, giving System Activity (1).
+	/// Base type is the value divided by 1000 in whole numbers, so 1002 / 1000 = 1 gives
+	/// System Activity (1).
 	/// </summary>
 	[Display(Name = "Kernel Extension Activity")]
 	KernelExtensionActivity = 1002,
