@@ -156,13 +156,13 @@ public class UtilityExtensionsTests
     public void DlpActionConverter_MapsDbValuesBothWays(int dbValue, DlpAction action)
     {
         Assert.Equal(action, DlpActionConverter.FromDbValue(dbValue));
-        Assert.Equal(dbValue, DlpActionConverter.ToFromDbValue(action));
+        Assert.Equal(dbValue, DlpActionConverter.ToDbValue(action));
     }
 
     [Fact]
     public void DlpActionConverter_UnknownValues()
     {
         Assert.Equal(DlpAction.NotSet, DlpActionConverter.FromDbValue(8));
-        Assert.Equal(-1, DlpActionConverter.ToFromDbValue((DlpAction)99));
+        Assert.Equal(-1, DlpActionConverter.ToDbValue((DlpAction)99));
     }
 }

@@ -20,7 +20,7 @@ namespace Quarevio.Utility.Definitions
         /// <summary>
         /// Converts dlp action to SGDB storing and C#/C++ interop.
         /// </summary>
-        public static int ToFromDbValue(DlpAction action) => action switch {
+        public static int ToDbValue(DlpAction action) => action switch {
             DlpAction.NotSet => 0,
             DlpAction.Allow => 1,
             DlpAction.Log => 2,
