@@ -29,8 +29,7 @@ namespace Quarevio.Utility.Windows.Paths
 		{
 			// The third argument is the default when the value is missing; a missing key returns
 			// null instead.
-			var key = Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\Software\Quarevio Technologies\Quarevio", "InstDir", string.Empty);
-			return (string)key;
+			return (string)Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\Software\Quarevio Technologies\Quarevio", "InstDir", string.Empty);
 		}
 
 		public static IEnumerable<string> UsersDumpsFolders()

@@ -54,8 +54,7 @@ namespace Quarevio.Utility.Windows.Registry
 				return key;
 			}
 
-			key = RegistryExtensions.OpenSubKey(RegistryView.Registry32, hKey, subKey, writable);
-			return key;
+			return RegistryExtensions.OpenSubKey(RegistryView.Registry32, hKey, subKey, writable);
 		}
 
 		static RegistryKey OpenSubKey(this RegistryView view, RegistryHive hKey, string subKey, bool writable = false)
