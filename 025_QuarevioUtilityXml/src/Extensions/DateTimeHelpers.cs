@@ -68,12 +68,12 @@ namespace Quarevio.Utility.Xml.Extensions
         /// <summary>
         /// Converts given time value stored as long format - HHmm to a DateTime in which only the time is set
         /// </summary>
-        /// <param name="dateTime">long value in format - HHmm to convert to a DateTime</param>
-        public static DateTime FromLongTime(long dateTime)
+        /// <param name="time">long value in format - HHmm to convert to a DateTime</param>
+        public static DateTime FromLongTime(long time)
         {
-            var minute = dateTime % 100;
-            dateTime = dateTime / 100;
-            var hour = dateTime;
+            var minute = time % 100;
+            time = time / 100;
+            var hour = time;
 
             // The date part is a fixed placeholder, and seconds are always zero. Callers should
             // compare only TimeOfDay. Hours above 23 throw.
