@@ -135,9 +135,9 @@ namespace Quarevio.STEventConnectorManaged
             this._debugReader = STEventConnector_managed_wrapper.CSTDebugReader_new();
         }
 
-        private static STDebugReader.DEBUG_LOG DebugLogConvert(STDebugReader.DEBUG_LOG_RAW debugLogIntr)
+        private static DEBUG_LOG DebugLogConvert(DEBUG_LOG_RAW debugLogIntr)
         {
-            return new STDebugReader.DEBUG_LOG()
+            return new DEBUG_LOG()
             {
                 dwLogID = debugLogIntr.dwLogID,
                 eLevel = debugLogIntr.eLevel,
@@ -155,7 +155,7 @@ namespace Quarevio.STEventConnectorManaged
             };
         }
 
-        public List<STDebugReader.DEBUG_LOG> ReadDebugLogs(uint timeout)
+        public List<DEBUG_LOG> ReadDebugLogs(uint timeout)
         {
             // The pointer and count start at zero so that the finally block frees nothing when the
             // native call fails before setting them.
@@ -168,7 +168,7 @@ namespace Quarevio.STEventConnectorManaged
                 Marshal.ThrowExceptionForHR(STEventConnector_managed_wrapper.CSTDebugReader_ReadDebugLogs(_debugReader, timeout, out logCount, out logsPtr));
                 // Every string is copied into managed records before returning, because the native
                 // buffer is freed in the finally block.
-                return Marshalling.MarshalStructPtrArrayToList<DEBUG_LOG_RAW>(logsPtr, logCount).ConvertAll(new Converter<DEBUG_LOG_RAW, DEBUG_LOG>(DebugLogConvert));
+                return Marshalling.MarshalStructPtrArrayToList<DEBUG_LOG_RAW>(logsPtr, logCount).ConvertAll(DebugLogConvert);
             }
             finally
             {
@@ -178,9 +178,9 @@ namespace Quarevio.STEventConnectorManaged
             }
         }
 
-        private static STDebugReader.DEBUG_TRACE TraceConvert(DEBUG_TRACE_RAW rawTrace)
+        private static DEBUG_TRACE TraceConvert(DEBUG_TRACE_RAW rawTrace)
         {
-            return new STDebugReader.DEBUG_TRACE()
+            return new DEBUG_TRACE()
             {
                 dwLogID = rawTrace.dwLogID,
                 eType = rawTrace.eType,
@@ -194,7 +194,7 @@ namespace Quarevio.STEventConnectorManaged
             };
         }
 
-        public List<STDebugReader.DEBUG_TRACE> ReadDebugTraces(uint timeout)
+        public List<DEBUG_TRACE> ReadDebugTraces(uint timeout)
         {
             var tracesPtr = IntPtr.Zero;
             uint traceCount = 0;
@@ -203,7 +203,7 @@ namespace Quarevio.STEventConnectorManaged
                 // Same ownership rules as ReadDebugLogs: copy everything first, then free in the
                 // finally block.
                 Marshal.ThrowExceptionForHR(STEventConnector_managed_wrapper.CSTDebugReader_ReadDebugTraces(_debugReader, timeout, out traceCount, out tracesPtr));
-                return Marshalling.MarshalStructPtrArrayToList<DEBUG_TRACE_RAW>(tracesPtr, traceCount).ConvertAll(new Converter<DEBUG_TRACE_RAW, DEBUG_TRACE>(TraceConvert));
+                return Marshalling.MarshalStructPtrArrayToList<DEBUG_TRACE_RAW>(tracesPtr, traceCount).ConvertAll(TraceConvert);
             }
             finally
             {

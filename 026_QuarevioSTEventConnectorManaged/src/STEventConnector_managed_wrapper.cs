@@ -77,8 +77,6 @@ namespace Quarevio.STEventConnectorManaged
         {
             IsSupported = true;
 
-            IsSupported = true;
-
             var loc = new Uri(typeof(STEventConnector_managed_wrapper).Assembly.Location).LocalPath;
             string assemblyPath = Path.GetDirectoryName(loc);
 
